@@ -1,0 +1,12 @@
+namespace Zenrilin.Library.Model
+{
+    [System.Serializable()]
+    public class CountryDropDownItem : Country
+    {
+        public CountryDropDownItem()
+        {
+        }
+    }
+    
+    
+}
