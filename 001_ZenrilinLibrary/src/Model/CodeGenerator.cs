@@ -47,13 +47,13 @@ namespace Zenrilin.Library.Model
             var margin = MarginTolerance * 0.01M + 1;
 
             // When the fourth character is placed (two slots empty), the running total may not
-            // exceed MarginUnits.
-            if (_chars.Where(o => o == '\0').Count() == 2 && _units + StringExtensions.Alphabet[@char].Item2 > MarginUnits)
+            // exceed MarginUnits. A MarginUnits of 0 means no balance.
+            if (MarginUnits > 0 && _chars.Where(o => o == '\0').Count() == 2 && _units + StringExtensions.Alphabet[@char].Item2 > MarginUnits)
                 return false;
 
             // The fifth character must bring the total within
             // MarginUnits/margin..MarginUnits*margin. For 56 and 15 that is about 48.7 to 64.4.
-            if (_chars.Where(o => o == '\0').Count() == 1)
+            if (MarginUnits > 0 && _chars.Where(o => o == '\0').Count() == 1)
             {
                 var w = _units + StringExtensions.Alphabet[@char].Item2;
                 if (w > MarginUnits * margin || w < MarginUnits / margin)
@@ -67,6 +67,13 @@ namespace Zenrilin.Library.Model
             _places = _places.Replace(place.ToString(), "");
 
             return true;
+        }
+
+        public void Clear()
+        {
+            _chars = new char[5];
+            _places = "01234";
+            _units = 0;
         }
 
         static Random random = new Random();
@@ -137,15 +144,22 @@ namespace Zenrilin.Library.Model
                 {
                     char c;
                     RandEntity randEntity;
-                    // There is no retry limit. The loop ends only when a character is unlocked and
-                    // the group accepts it.
+                    var tries = 0;
+                    // Past 1000 tries a locked character may be taken again; past 2000 the group
+                    // starts again, as its first characters leave no room for a balanced group.
                     while (true)
                     {
                         c = _chars[_random.Next(_chars.Length)];
                         randEntity = _randEntities.Where(o => o.Char == c).Single();
 
-                        if (!randEntity.Locked && item.AddChar(randEntity.Char))
+                        if ((!randEntity.Locked || tries > 1000) && item.AddChar(randEntity.Char))
                             break;
+                        if (++tries > 2000)
+                        {
+                            item.Clear();
+                            j = 0;
+                            tries = 0;
+                        }
                     }
 
                     // Only accepted characters are counted.

@@ -357,7 +357,7 @@ namespace Zenrilin.Library.Model
 
                     var result = CompetitionTypes.OrderByDescending(o => (int)o).FirstOrDefault() == CurrentCompetitionType;
                     if (OnPrintReportAvailable != null)
-                        OnPrintReportAvailable(ReportAvailableFlags.ShowCalculatedPoints | (result ? ReportAvailableFlags.ShowCompetitionPoints : ReportAvailableFlags.None));
+                        OnPrintReportAvailable(ReportAvailableFlags.Indyvidual | (result ? ReportAvailableFlags.Final : ReportAvailableFlags.None));
                     break;
                 case CompetitionSteps.Complete:
                     foreach (var user in e.Users)

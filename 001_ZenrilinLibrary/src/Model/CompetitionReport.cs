@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Zenrilin.Library.Extensions;
+using Zenrilin.Library.Xml;
 
 namespace Zenrilin.Library.Model
 {
@@ -137,7 +138,7 @@ namespace Zenrilin.Library.Model
                     else
                     {
                         // Any other report type stops the whole build with an exception.
-                        if (reportType == ReportTypes.IndivdualCompleteReport)
+                        if (reportType == ReportTypes.IndividualReport)
                         {
                             reportDataSet.Add(new CompetitionReportData
                                 {

@@ -7,6 +7,7 @@ using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using Zenrilin.Library.Extensions;
+using Zenrilin.Library.Xml;
 
 #endregion
 
@@ -368,7 +369,7 @@ namespace Zenrilin.Library.Model
                                  : (ReportTypes)Int32.Parse(document.Element("ReportType").Value);
                 DebugMode = document.Element("DebugMode") == null ? false : bool.Parse(document.Element("DebugMode").Value);
                 Printer = document.Element("Printer") == null ? null : document.Element("Printer").Value;
-                GeneratorVersion = (GeneratorVersion)(document.Element("") == null ? 1 : Int32.Parse(document.Element("GeneratorVersion").Value));
+                GeneratorVersion = (GeneratorVersion)(document.Element("GeneratorVersion") == null ? 1 : Int32.Parse(document.Element("GeneratorVersion").Value));
                 if (document.Element("RegistrationUsers") != null)
                 {
                     // Every child element is deserialized as a RegistrationUser, whatever its

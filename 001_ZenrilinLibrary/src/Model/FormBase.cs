@@ -98,7 +98,7 @@ namespace Zenrilin.Library.Model
         {
             get
             {
-                return _isDebugMode;
+                return _configuration != null && _configuration.DebugMode;
             }
         }
 

@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+using Zenrilin.Library.Model;
+
+namespace Zenrilin.Library.TextGenerators
+{
+    public static class Generator
+    {
+        /// <summary>
+        /// One MorseData per speed from 20 to 400 in steps of 10, for Letters, Digits and Mixed.
+        /// </summary>
+        public static Dictionary<CompetitionType, List<MorseData>> GenerateMorseData(int speed1Count, int delaySpeed1, int speed2Count, int delaySpeed2, int speed3Count, int delaySpeed3)
+        {
+            return new Dictionary<CompetitionType, List<MorseData>>
+            {
+                { CompetitionType.Letters, Generate(CompetitionType.Letters, speed1Count, delaySpeed1) },
+                { CompetitionType.Digits, Generate(CompetitionType.Digits, speed2Count, delaySpeed2) },
+                { CompetitionType.Mixed, Generate(CompetitionType.Mixed, speed3Count, delaySpeed3) }
+            };
+        }
+
+        private static List<MorseData> Generate(CompetitionType type, int minSpeed, int maxSpeed)
+        {
+            var result = new List<MorseData>();
+            for (int speed = minSpeed; speed <= maxSpeed; speed += 10)
+            {
+                var generator = new CodeGenerator(speed, type);
+                generator.Generate();
+                result.Add(new MorseData(speed, generator.Text.Split(' '), type));
+            }
+            return result;
+        }
+    }
+}
