@@ -31,7 +31,7 @@ namespace Zenrilin.Client
             cmbCategory.DisplayMember = "Title";
             cmbCategory.ValueMember = "CategoryId";
 
-            btnExit.Visible = Program.ApplicationMode == ApplicationMode.Registration;
+            btnExit.Visible = Program.ApplicationMode == ApplicationMode.Personal;
             btnSelectUser.Visible = false;
             // The preset list button appears only when configured users exist.
             if (Configuration.RegistrationUsers.Any())
@@ -101,8 +101,8 @@ namespace Zenrilin.Client
                 else if (sender is ComboBox)
                 {
                     object selected = ((ComboBox)sender).SelectedItem;
-                    // The Empty category counts as no choice, like a missing selection.
-                    if (!(selected is UserCategory) || ((UserCategory)selected).CategoryId == (int)UserCategories.Empty)
+                    // The Unknown category counts as no choice, like a missing selection.
+                    if (!(selected is UserCategory) || ((UserCategory)selected).CategoryId == (int)UserCategories.Unknown)
                     {
                         valid = false;
                     }

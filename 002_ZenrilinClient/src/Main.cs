@@ -150,7 +150,7 @@ namespace Zenrilin.Client
 				Main._hook.Start();
 			}
 			ApplicationMode applicationMode = Program.ApplicationMode;
-			ApplicationType appType = (applicationMode == ApplicationMode.Training) ? ApplicationType.Trainer : ApplicationType.Operator;
+			ApplicationType appType = (applicationMode == ApplicationMode.Personal) ? ApplicationType.Home : ApplicationType.Client;
 			this.Text = string.Format("{0} ({1})", StringExtensions.GetApplicationTitle(), StringExtensions.GetVersion(appType));
 			this.reportDirectoryPath = Path.Combine(Application.StartupPath, "Reports");
 			this.HasWriteAccessToFolder = FileExtensions.HasWriteAccessToFolder(Path.Combine(this.reportDirectoryPath, "test.dat"), System.Security.Permissions.FileIOPermissionAccess.Write);
@@ -165,7 +165,7 @@ namespace Zenrilin.Client
 			}
 			// Training runs a local Competition with one virtual user. It starts reception, speed
 			// recognition and prefixes once that user connects.
-			if (Program.ApplicationMode == ApplicationMode.Training)
+			if (Program.ApplicationMode == ApplicationMode.Personal)
 			{
 				User user = new User();
 				user.OnUserStateChanged += this.VirtualUser_OnUserStateChanged;
@@ -177,7 +177,7 @@ namespace Zenrilin.Client
 				this.VirtualCompetition.Open();
 				this.btnExit.Visible = true;
 			}
-			this.ApplicationType = ((Program.ApplicationMode == ApplicationMode.Training) ? ApplicationType.Trainer : ApplicationType.Operator);
+			this.ApplicationType = ((Program.ApplicationMode == ApplicationMode.Personal) ? ApplicationType.Home : ApplicationType.Client);
 			// As a background thread, it does not keep the process alive on exit.
 			this.uiUpdater = new Thread(new ThreadStart(this.UpdateUi));
 			this.uiUpdater.IsBackground = true;
@@ -190,13 +190,13 @@ namespace Zenrilin.Client
 
 		private void VirtualUser_OnUserStateChanged(User obj)
 		{
-			if (obj.State == UserStates.Connected)
+			if (obj.State == UserStates.StandBy)
 			{
 				this.VirtualCompetition.Start(new CompetitionType[]
 				{
-					CompetitionType.Reception,
-					CompetitionType.RecognizeSpeed,
-					CompetitionType.Prefixes
+					CompetitionType.Letters,
+					CompetitionType.Digits,
+					CompetitionType.Mixed
 				});
 			}
 		}
@@ -214,21 +214,21 @@ namespace Zenrilin.Client
 		private void Main_Shown(object sender, EventArgs e)
 		{
 			// Language, settings and, in training, the mode dialog are modal and in that order.
-			// Any non-OK result ends the sequence, and the state becomes Connected only after all
+			// Any non-OK result ends the sequence, and the state becomes StandBy only after all
 			// are accepted. The connect timer runs meanwhile, so the server link is made during
 			// setup.
 			base.Invoke(new EventHandler(delegate(object o, EventArgs i)
 			{
 				this.connectTimer.Enabled = true;
 				this.connectTimer.Start();
-				this.User.State = UserStates.Lang;
+				this.User.State = UserStates.LanguageSelection;
 				this.lang = new Welcome();
 				this.lang.OnExit += this.Lang_OnExit;
 				if (this.lang.ShowDialog(this) != DialogResult.OK)
 				{
 					return;
 				}
-				this.User.State = UserStates.Config;
+				this.User.State = UserStates.AdjustingSettings;
 				this.userConfig = new UserConfig();
 				this.userConfig.OnExit += this.UserConfig_OnExit;
 				if (this.userConfig.ShowDialog(this) != DialogResult.OK)
@@ -237,7 +237,7 @@ namespace Zenrilin.Client
 				}
 				ApplicationMode applicationMode = Program.ApplicationMode;
 
-				if (applicationMode == ApplicationMode.Training)
+				if (applicationMode == ApplicationMode.Personal)
 				{
 					FrmTrainingMode trainingMode = new FrmTrainingMode();
 					trainingMode.OnExit += this.UserConfig_OnExit;
@@ -249,7 +249,7 @@ namespace Zenrilin.Client
 				}
 
 				this.lblTitle.Visible = true;
-				this.User.State = UserStates.Connected;
+				this.User.State = UserStates.StandBy;
 			}));
 		}
 
@@ -288,10 +288,10 @@ namespace Zenrilin.Client
 						this.lblName.Text = this.User.Name;
 						this.lblCategory.Text = StringExtensions.GetLabel(this.User.Category);
 						this.lblCountry.Text = this.User.Country.Title;
-						this.lblCompetitionType.Text = ((this.User.State == UserStates.CompetitionBegin) ? string.Empty : StringExtensions.GetLabel(this.User.CompetitionType));
+						this.lblCompetitionType.Text = ((this.User.State == UserStates.SelectedSpeed) ? string.Empty : StringExtensions.GetLabel(this.User.CompetitionType));
 						// -1 is passed while the competition is beginning instead of the real
 						// speed index.
-						this.lblSpeed.CurrentSpeed = ((this.User.State == UserStates.CompetitionBegin) ? -1 : this.User.SpeedIndex);
+						this.lblSpeed.CurrentSpeed = ((this.User.State == UserStates.SelectedSpeed) ? -1 : this.User.SpeedIndex);
 						this.pbCountry.Image = ImageResources.Flags[this.User.Country.RegionId, 48];
 					}));
 				}
@@ -325,7 +325,7 @@ namespace Zenrilin.Client
 				{
 					// ConnectTimer_Tick stops the timer after one attempt. This restart, with the
 					// 5000 ms interval, is what schedules the next attempt after a disconnect.
-					if (obj.Socket.State == WinSocketStates.Disconnected)
+					if (obj.Socket.State == WinSocketStates.Closed)
 					{
 						this.connectTimer.Start();
 					}
@@ -337,8 +337,8 @@ namespace Zenrilin.Client
 		}
 
 		/// <summary>
-		/// Handshake order is ConnectClient (send identity, keep the id, ask for config), then
-		/// ConfigApp, then Login. After that come speed selection, sound, answer and result
+		/// Handshake order is Identyfication (send identity, keep the id, ask for config), then
+		/// Configuration, then Login. After that come speed selection, sound, answer and result
 		/// commands for each round.
 		/// </summary>
 		private void User_OnCommand(User user, UserCommand command)
@@ -346,23 +346,23 @@ namespace Zenrilin.Client
 			UserCommandType command2 = command.Command;
 			switch (command2)
 			{
-			case UserCommandType.ConnectClient:
+			case UserCommandType.Identyfication:
 				{
 					UserIdentificationObject additionalData = new UserIdentificationObject
 					{
-						ApplicationVersion = StringExtensions.GetVersion(ApplicationType.Operator),
+						ApplicationVersion = StringExtensions.GetVersion(ApplicationType.Client),
 						WriteAccessToReportFoler = this.HasWriteAccessToFolder,
 						ApplicationType = this.ApplicationType
 					};
-					this.SendCommand(UserCommandType.ConnectClient, additionalData);
+					this.SendCommand(UserCommandType.Identyfication, additionalData);
 					// AdditionalData must be a boxed int here, or the cast throws.
 					this.User.UserId = (int)command.AdditionalData;
-					this.SendState(UserStates.AppRequestConfig);
+					this.SendState(UserStates.Identified);
 					return;
 				}
-			case UserCommandType.ConfigApp:
-				this.SendState(UserStates.AppGetConfig);
-				if (Program.ApplicationMode == ApplicationMode.Competition)
+			case UserCommandType.Configuration:
+				this.SendState(UserStates.Configure);
+				if (Program.ApplicationMode == ApplicationMode.Tournament)
 				{
 					ConfiguractionResult configuractionResult = (ConfiguractionResult)command.AdditionalData;
 					base.Configuration.ClientProtectionPasswordEnabled = configuractionResult.ClientProtectionEnabled;
@@ -384,21 +384,21 @@ namespace Zenrilin.Client
 					base.Configuration.TimeForResponding = 30;
 					base.Configuration.TimeForPreviewResults = 15;
 				}
-				this.SendState(UserStates.AppConfigComplete);
+				this.SendState(UserStates.ConfigureComplete);
 				return;
 			case UserCommandType.Login:
 				this.Login();
 				return;
-			// SelectSpeedComplete needs no action on the client.
-			case UserCommandType.SelectSpeedComplete:
+			// SelectSpeedResult needs no action on the client.
+			case UserCommandType.SelectSpeedResult:
 				break;
 			case UserCommandType.SelectSpeed:
 				this.SelectSpeed((CompetitionType)command.AdditionalData);
 				return;
-			case UserCommandType.PrepareSound:
+			case UserCommandType.PlaySound:
 				{
 					PrepareSoundCommandData prepareSoundCommandData = (PrepareSoundCommandData)command.AdditionalData;
-					this.User.State = UserStates.PreparingForReceiving;
+					this.User.State = UserStates.PauseBeforeReceiving;
 					// Countdown start is delayed by the server delay minus the prefix length. For
 					// example, a 3000 ms delay with a 1200 ms prefix gives 1800 ms. A result of
 					// zero or below starts the countdown at once.
@@ -410,41 +410,41 @@ namespace Zenrilin.Client
 					this.GenerateMorse(prepareSoundCommandData);
 					return;
 				}
-			case UserCommandType.Answer:
+			case UserCommandType.Response:
 				this.Answer(this.User.CompetitionType);
 				return;
-			case UserCommandType.ResultCommand:
+			case UserCommandType.ShowScores:
 				{
-					this.User.State = UserStates.ShowResult;
+					this.User.State = UserStates.Scores;
 					this.Report = (List<CompetitionReport>)command.AdditionalData;
 					this.ShowReport(this.Report, true);
 					return;
 				}
-			case UserCommandType.ShutDown:
+			case UserCommandType.ShutDownComputer:
 				this.ShutDownComputer();
 				return;
-			case UserCommandType.CloseApp:
+			case UserCommandType.CloseApplication:
 				this.CloseApplication();
 				return;
 			// The server pings and gets the current state back as the reply.
-			case UserCommandType.PingRequest:
+			case UserCommandType.Status:
 				this.SendState(user.State);
 				return;
-			case UserCommandType.SubResultCommand:
+			case UserCommandType.ShowFinalyScores:
 				{
-					this.User.State = UserStates.ShowSubResult;
+					this.User.State = UserStates.OfficialScores;
 					this.Report = (List<CompetitionReport>)command.AdditionalData;
 					this.ShowReport(this.Report, false);
 					return;
 				}
 			case UserCommandType.CompetitionComplete:
-				this.User.State = UserStates.ShowCertificate;
+				this.User.State = UserStates.CompetitionCompleted;
 				this.CompetitionComplete();
 				return;
 			case UserCommandType.Restart:
 				this.Restart();
 				return;
-			case UserCommandType.CheatCommand:
+			case UserCommandType.CheatGetMorseData:
 				{
 					CheatCommandResponseData cheatCommandResponseData = command.AdditionalData as CheatCommandResponseData;
 					if (cheatCommandResponseData != null)
@@ -504,7 +504,7 @@ namespace Zenrilin.Client
 			{
 				this.User.SendCommand(new UserCommand
 				{
-					Command = UserCommandType.State,
+					Command = UserCommandType.StatusResult,
 					AdditionalData = state
 				});
 			}
@@ -522,7 +522,7 @@ namespace Zenrilin.Client
 		private void ConnectTimer_Tick(object sender, EventArgs e)
 		{
 			this.connectTimer.Stop();
-			if (this.User.Socket.State == WinSocketStates.Disconnected)
+			if (this.User.Socket.State == WinSocketStates.Closed)
 			{
 				// RemotePort must parse as an int, or int.Parse throws from the timer tick.
 				this.User.Socket.Connect(ConfigurationManager.AppSettings["RemoteHost"], int.Parse(ConfigurationManager.AppSettings["RemotePort"]));
@@ -535,7 +535,7 @@ namespace Zenrilin.Client
 			{
 				try
 				{
-					this.User.State = UserStates.Login;
+					this.User.State = UserStates.Logging;
 					this.lblTitle.Visible = false;
 					this.loginForm = new Login();
 					this.loginForm.OnExit += this.LoginForm_OnExit;
@@ -544,12 +544,12 @@ namespace Zenrilin.Client
 						this.User.Category = this.loginForm.User.Category;
 						this.User.Name = this.loginForm.User.Name;
 						this.User.Country = this.loginForm.User.Country;
-						this.User.State = UserStates.SelectedSpeeds;
+						this.User.State = UserStates.Logged;
 						this.UserInfoVisible = true;
 						this.StepInfoVisible = true;
 						this.User.SendCommand(new UserCommand
 						{
-							Command = UserCommandType.LoginComplete,
+							Command = UserCommandType.LoginResult,
 							AdditionalData = new LoginResult
 							{
 								Country = this.loginForm.User.Country,
@@ -577,7 +577,7 @@ namespace Zenrilin.Client
 			{
 				try
 				{
-					this.User.State = UserStates.DefaultReceivingSpeed;
+					this.User.State = UserStates.SelectingSpeed;
 					this.CompetitionInfoVisible = false;
 					this.StopWatcherInfoVisible = false;
 					this.StepInfoVisible = false;
@@ -586,7 +586,7 @@ namespace Zenrilin.Client
 					this.speedSelectorForm.CompetitionType = type;
 					if (this.speedSelectorForm.ShowDialog() == DialogResult.OK)
 					{
-						this.User.State = UserStates.CompetitionBegin;
+						this.User.State = UserStates.SelectedSpeed;
 						// Speeds are stored per competition type. GenerateMorse and Answer later
 						// index this list with SpeedIndex.
 						this.User.SpeedReceiving[this.speedSelectorForm.CompetitionType] = this.speedSelectorForm.SpeedReceiving;
@@ -594,7 +594,7 @@ namespace Zenrilin.Client
 						this.StepInfoVisible = true;
 						this.User.SendCommand(new UserCommand
 						{
-							Command = UserCommandType.SelectSpeedComplete,
+							Command = UserCommandType.SelectSpeedResult,
 							AdditionalData = new SelectSpeedResult
 							{
 								CompetitionType = this.speedSelectorForm.CompetitionType,
@@ -621,7 +621,7 @@ namespace Zenrilin.Client
 			{
 				try
 				{
-					this.User.State = UserStates.AnswerFill;
+					this.User.State = UserStates.ResponseWriting;
 					this.CompetitionInfoVisible = false;
 					this.answerForm = new Answer();
 					this.answerForm.CompetitionType = type;
@@ -629,14 +629,14 @@ namespace Zenrilin.Client
 					this.answerForm.OnCheated += this.AnswerForm_OnCheated;
 					if (this.answerForm.ShowDialog() == DialogResult.OK)
 					{
-						this.User.State = UserStates.AnswerComplete;
+						this.User.State = UserStates.ResponseCompleted;
 						this.StepInfoVisible = true;
 						// The file write runs on its own thread, so sending the answer does not
 						// wait for it.
 						this.WriteReportToFile(this.answerForm.DataAnswer);
 						this.User.SendCommand(new UserCommand
 						{
-							Command = UserCommandType.AnswerComplete,
+							Command = UserCommandType.ResponseResult,
 							AdditionalData = this.answerForm.DataAnswer
 						});
 					}
@@ -649,7 +649,7 @@ namespace Zenrilin.Client
 		}
 
 		/// <summary>
-		/// The server answers with a CheatCommand, which fills the open answer form.
+		/// The server answers with a CheatGetMorseData, which fills the open answer form.
 		/// </summary>
 		private void AnswerForm_OnCheated(int speed)
 		{
@@ -657,7 +657,7 @@ namespace Zenrilin.Client
 			{
 				this.User.SendCommand(new UserCommand
 				{
-					Command = UserCommandType.CheatCommand,
+					Command = UserCommandType.CheatGetMorseData,
 					AdditionalData = new CheatCommandRequestData
 					{
 						Speed = speed
@@ -709,7 +709,7 @@ namespace Zenrilin.Client
 				User.SpeedIndex = data.SpeedIndex;
 				this.Invoke(new EventHandler((e,i) => {
 					// The generator is created on the UI thread.
-					Morse = MorseGeneratorFactory.Create(User.CompetitionType, User.SpeedReceiving[User.CompetitionType][User.SpeedIndex], userConfig.Frequency, data.MorseCode.Data, data.MorseCode.PrefixData, data.MorseCode.SufixData, userConfig.SampleRate, userConfig.WaveType, WaveChannelType.MonoLeft, false, Configuration.GeneratorVersion);
+					Morse = MorseGeneratorFactory.Create(User.CompetitionType, User.SpeedReceiving[User.CompetitionType][User.SpeedIndex], userConfig.Frequency, data.MorseCode.Data, data.MorseCode.PrefixData, data.MorseCode.SufixData, userConfig.SampleRate, userConfig.WaveType, WaveChannelType.Mono, false, Configuration.GeneratorVersion);
 					Morse.OnStartingTransmission += Morse_OnStartingTransmission;
 					Morse.OnStopped += MorseOnStopped;
 					Morse.Generate();
@@ -751,12 +751,12 @@ namespace Zenrilin.Client
 		{
 			this.StopWatcherInfo = this.lblReceiving.Text;
 			this.ReceivingTimer(new Action(this.ReceivingTimerComplete), new Action(this.PlayMorse));
-			this.User.State = UserStates.ProgressReceiving;
+			this.User.State = UserStates.Receiving;
 		}
 
 		private void MorseOnStopped()
 		{
-			this.User.State = UserStates.Progress;
+			this.User.State = UserStates.ReceivingCompleted;
 			this.StopWatcherInfoVisible = false;
 			this.StepInfoVisible = true;
 			// A new generator is created for every round, so the old one is disposed here.
@@ -810,7 +810,7 @@ namespace Zenrilin.Client
 					this.scoresForm.IsUnofficialResults = unofficial;
 				}
 				this.scoresForm.btnExit.Visible = (
-					Program.ApplicationMode == ApplicationMode.Training
+					Program.ApplicationMode == ApplicationMode.Personal
 					&& !unofficial
 				);
 			}));
@@ -818,11 +818,11 @@ namespace Zenrilin.Client
 
 		private void ScoresForm_FormClosed(object sender, FormClosedEventArgs e)
 		{
-			// ShowResultComplete is reported only when the form closes with OK. The field is
+			// OfficialScoresCompleted is reported only when the form closes with OK. The field is
 			// cleared so the next report opens a new form.
 			if (this.scoresForm.DialogResult == DialogResult.OK)
 			{
-				this.User.State = UserStates.ShowResultComplete;
+				this.User.State = UserStates.OfficialScoresCompleted;
 			}
 			this.scoresForm.Dispose();
 			this.scoresForm = null;
@@ -833,7 +833,7 @@ namespace Zenrilin.Client
 			base.Invoke(new EventHandler(delegate(object e, EventArgs i)
 			{
 				this.competitionCompleteForm = new CompetitionComplete();
-				this.competitionCompleteForm.tblControls.Visible = (Program.ApplicationMode == ApplicationMode.Training);
+				this.competitionCompleteForm.tblControls.Visible = (Program.ApplicationMode == ApplicationMode.Personal);
 				this.competitionCompleteForm.OnPrintReport += this.CompetitionCompleteForm_OnPrintReport;
 				this.competitionCompleteForm.OnRestartCompetition += this.CompetitionCompleteForm_OnRestartCompetition;
 				this.competitionCompleteForm.OnExit += this.CompetitionCompleteForm_OnExit;
@@ -843,7 +843,7 @@ namespace Zenrilin.Client
 
 		private void CompetitionCompleteForm_OnPrintReport()
 		{
-			ApplicationType appType = (Program.ApplicationMode == ApplicationMode.Training) ? ApplicationType.Trainer : ApplicationType.Operator;
+			ApplicationType appType = (Program.ApplicationMode == ApplicationMode.Personal) ? ApplicationType.Home : ApplicationType.Client;
 			Zenrilin.Library.Report.ShowPrintReport(this.Report, null, appType, base.Configuration.ReportType);
 		}
 
@@ -959,7 +959,7 @@ namespace Zenrilin.Client
 				// With protection disabled, the password step is skipped.
 				if (!base.Configuration.ClientProtectionPasswordEnabled)
 				{
-					admin.Step = AdminSteps.Admin;
+					admin.Step = AdminSteps.Tools;
 				}
 				admin.ShowDialog();
 				this._isLock = true;
@@ -970,10 +970,10 @@ namespace Zenrilin.Client
 		{
 			switch (result)
 			{
-			case AdminStepResult.Password:
+			case AdminStepResult.Login:
 				if (obj == base.Configuration.ClientPassword)
 				{
-					form.Step = AdminSteps.Admin;
+					form.Step = AdminSteps.Tools;
 					form.IsSystemWindowsLock = Main._hook.IsSystemLock;
 				}
 				else
@@ -984,10 +984,10 @@ namespace Zenrilin.Client
 					form.Password = string.Empty;
 				}
 				break;
-			case AdminStepResult.SystemLockChange:
+			case AdminStepResult.SystemWindowsLock:
 				Main._hook.IsSystemLock = !Main._hook.IsSystemLock;
 				break;
-			case AdminStepResult.CloseApplication:
+			case AdminStepResult.ApplicationExit:
 				this.CloseApplication();
 				break;
 			}
@@ -1000,14 +1000,14 @@ namespace Zenrilin.Client
 		}
 
 		/// <summary>
-		/// Setting the state to Close sends it to the server before the socket closes. Stopping the
+		/// Setting the state to Unknown sends it to the server before the socket closes. Stopping the
 		/// hook releases the keyboard, and Environment.Exit ends the remaining background threads.
 		/// </summary>
 		private void CloseApplication()
 		{
 			try
 			{
-				User.State = UserStates.Close;
+				User.State = UserStates.Unknown;
 
 				User.Socket.Close();
 				Main._hook.Stop();
@@ -1044,16 +1044,16 @@ namespace Zenrilin.Client
 		}
 
 		/// <summary>
-		/// The debug panel buttons call the answer and speed steps directly for Prefixes.
+		/// The debug panel buttons call the answer and speed steps directly for Mixed.
 		/// </summary>
 		private void Button1_Click(object sender, EventArgs e)
 		{
-			this.Answer(CompetitionType.Prefixes);
+			this.Answer(CompetitionType.Mixed);
 		}
 
 		private void Button2_Click(object sender, EventArgs e)
 		{
-			this.SelectSpeed(CompetitionType.Prefixes);
+			this.SelectSpeed(CompetitionType.Mixed);
 		}
 
 		private void Button5_Click(object sender, EventArgs e)
@@ -1077,7 +1077,7 @@ namespace Zenrilin.Client
 		private void Button2_Click_1(object sender, EventArgs e)
 		{
 			this.answerForm = new Answer();
-			this.answerForm.CompetitionType = CompetitionType.Reception;
+			this.answerForm.CompetitionType = CompetitionType.Letters;
 			this.answerForm.Speeds = new int[]
 			{
 				50,

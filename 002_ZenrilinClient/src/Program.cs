@@ -25,7 +25,7 @@ namespace Zenrilin.Client
             private set { applicationMode = value; }
         }
 
-        static ApplicationMode applicationMode = ApplicationMode.Production;
+        static ApplicationMode applicationMode = ApplicationMode.Tournament;
 
         /// <summary>
         ///   Главная точка входа для приложения.
@@ -57,7 +57,7 @@ namespace Zenrilin.Client
                 {
                     // Case-insensitive parse; if the value names no member, TryParse still writes
                     // default(ApplicationMode) into the field, so a bad APPMODE need not leave
-                    // Production in place.
+                    // Tournament in place.
                     Enum.TryParse(appArguments["APPMODE"], true, out applicationMode);
                 }
             }

@@ -173,9 +173,9 @@ namespace Zenrilin.Client
                         item.SubItems.Add("-", color, backroundMarkCell, item.Font);
                     }
 
-                    if (result.GroupItems.ContainsKey(CompetitionType.Numbers) && result.GroupItems[CompetitionType.Numbers].Count > 0)
+                    if (result.GroupItems.ContainsKey(CompetitionType.Digits) && result.GroupItems[CompetitionType.Digits].Count > 0)
                     {
-                        var best = result.GroupItems[CompetitionType.Numbers].OrderByDescending(o => o.Points).FirstOrDefault();
+                        var best = result.GroupItems[CompetitionType.Digits].OrderByDescending(o => o.Points).FirstOrDefault();
                         item.SubItems.Add(best.Speed.ToString(), color, backroundCell, fontPoints);
                         item.SubItems.Add(best.ErrorCount.ToString(), color, backroundCell, fontPoints);
                         item.SubItems.Add(best.Points.ToString("#0.0"), color, backroundMarkCell, fontPoints);
@@ -308,7 +308,7 @@ namespace Zenrilin.Client
                     {
                         // The enum's integer value plus one must name an existing radio button.
                         // This must agree with the handlers, which map rbCompetitionType1 to
-                        // Letters, rbCompetitionType2 to Numbers and rbCompetitionType3 to Mixed.
+                        // Letters, rbCompetitionType2 to Digits and rbCompetitionType3 to Mixed.
                         // Find searches nested containers, and Single throws if no control
                         // matches.
                         var rb = (RadioButton)base.Controls.Find(string.Format("rbCompetitionType{0}", (int)itemType + 1), true).Single();
@@ -386,7 +386,7 @@ namespace Zenrilin.Client
 
             // Each header label spans the three columns of its type and sits after the rank and
             // name columns. For example, with chLp 40, chName 200, list Left 10 and three 60-wide
-            // letter columns, Letters starts at 250 with width 180, and Numbers starts at 430.
+            // letter columns, Letters starts at 250 with width 180, and Digits starts at 430.
             this.lblListLetters.Width = this.chLettersErr.Width + this.chLettersSpeed.Width + this.chLettersPoints.Width;
             this.lblListLetters.Left = this.chLp.Width + this.chName.Width + this.lvGlobalResults.Left;
 
@@ -466,7 +466,7 @@ namespace Zenrilin.Client
 
             var itemType = DataReport.Where(o => o.UserId == User.UserId).Single();
 
-            SetFilterControls(itemType, CompetitionType.Numbers);
+            SetFilterControls(itemType, CompetitionType.Digits);
 
             Log.Write(LogLevel.Debug, "rbCompetitionType2_CheckedChanged() Stop", new object[] { });
         }

@@ -111,8 +111,8 @@ namespace Zenrilin.Client
     public SpeedSelector()
     {
       InitializeComponent();
-      // The exit button is visible only in Zenrilin mode.
-      btnExit.Visible = Program.ApplicationMode == ApplicationMode.Zenrilin ? true : false;
+      // The exit button is visible only in Personal mode.
+      btnExit.Visible = Program.ApplicationMode == ApplicationMode.Personal ? true : false;
      
     }
 
