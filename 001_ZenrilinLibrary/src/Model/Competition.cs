@@ -438,7 +438,7 @@ namespace Zenrilin.Library.Model
             else if (CurrentStep == CompetitionSteps.ShowFinallyScores && CompetitionTypes.Select(o => (int)o).OrderByDescending(o => o).First() > (int)CurrentCompetitionType)
             {
                 UsersInStep = Users;
-                CurrentCompetitionType = (CompetitionType)((int)CurrentCompetitionType + 1);
+                CurrentCompetitionType = CompetitionTypes.Where(o => o > CurrentCompetitionType).Min();
                 CurrentSpeedIndex = 0;
                 CurrentStep = CompetitionSteps.SelectSpeed;
             }
