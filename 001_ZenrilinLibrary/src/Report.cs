@@ -84,9 +84,9 @@ namespace Zenrilin.Library
                         pages.Add(page);
                     }
                     page.Add(string.Format("{0}  speed {1}  errors {2}  points {3}", row.CompetitionTypeLabel, row.Speed, row.ErrorCount, row.Points));
-                    var received = Blocks(row.ReceivedData);
-                    var response = Blocks(row.ResponseData);
-                    var map = Blocks(row.MapDifferences);
+                    var received = Blocks(row.ReceivedData, row.PartialId >= 0);
+                    var response = Blocks(row.ResponseData, row.PartialId >= 0);
+                    var map = Blocks(row.MapDifferences, row.PartialId >= 0);
                     for (int i = 0; i < received.Count; i += BlocksOnLine)
                     {
                         page.Add("  " + Line(received, i));
@@ -136,9 +136,14 @@ namespace Zenrilin.Library
             return document;
         }
 
-        private static List<string> Blocks(string data)
+        /// <summary>
+        /// One space parts the blocks (each padded to 7 in the split layout), so an empty answer
+        /// block keeps its column.
+        /// </summary>
+        private static List<string> Blocks(string data, bool padded)
         {
-            return (data ?? string.Empty).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).ToList();
+            var text = data ?? string.Empty;
+            return padded ? Enumerable.Range(0, (text.Length + 1) / 8).Select(i => text.Substring(i * 8, 7)).ToList() : text.Split(' ').ToList();
         }
 
         private static string Line(List<string> blocks, int index)
