@@ -1,5 +1,6 @@
 using System.Linq;
 using Xunit;
+using Zenrilin.Library.Extensions;
 using Zenrilin.Library.Model;
 using Zenrilin.Library.TextGenerators;
 
@@ -10,12 +11,32 @@ namespace Zenrilin.Tests
         [Fact]
         public void GeneratesOneMorseDataPerSpeedForEveryType()
         {
+            // As Competition.GenerateMorseData calls it.
             var data = Generator.GenerateMorseData(speed1Count: 20, delaySpeed1: 400, speed2Count: 20, delaySpeed2: 400, speed3Count: 20, delaySpeed3: 400);
             Assert.Equal(3, data.Count);
             foreach (var pair in data)
             {
                 Assert.Equal(39, pair.Value.Count);
                 Assert.Equal(Enumerable.Range(0, 39).Select(o => 20 + o * 10), pair.Value.Select(o => o.Speed));
+                var alphabet = pair.Key == CompetitionType.Letters ? "ABCDEFGHIJKLMNOPQRSTUVWXYZ"
+                    : pair.Key == CompetitionType.Digits ? "0123456789" : "ABCDEFGHIJKLMNOPQRSTUWXYZ0123456789.,?/=";
+                foreach (var morse in pair.Value)
+                {
+                    Assert.Equal(pair.Key, morse.CompetitionType);
+                    Assert.Equal(morse.Speed / 5, morse.Data.Length);
+                    Assert.Equal(string.Join(" ", morse.Data).CalculateUnitCount(), morse.Tempo);
+                    foreach (var group in morse.Data)
+                    {
+                        Assert.Equal(5, group.Distinct().Count());
+                        Assert.True(group.All(o => alphabet.Contains(o)), group);
+                        if (pair.Key == CompetitionType.Letters)
+                        {
+                            // MarginUnits 56 with a tolerance of 15 %.
+                            var units = group.Sum(o => StringExtensions.Alphabet[o].Item2);
+                            Assert.InRange(units, 56 / 1.15, 56 * 1.15);
+                        }
+                    }
+                }
             }
         }
     }
