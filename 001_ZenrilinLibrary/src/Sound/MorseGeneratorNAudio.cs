@@ -21,6 +21,9 @@ namespace Zenrilin.Library.Sound
         private readonly WaveType waveType;
         private readonly WaveFormat format;
         private byte[] buffer;
+        // The exact end of the sound in samples; each element ends at its rounded value, so the
+        // rounding of thousands of elements does not add up (it cut up to 0.1 s from the minute).
+        private double end;
         private WaveOutEvent waveOut;
         private int volume = 100;
 
@@ -58,6 +61,7 @@ namespace Zenrilin.Library.Sound
         {
             var unitSamples = 60.0 / text.CalculateUnitCount() * format.SampleRate;
             var samples = new List<short>();
+            end = 0;
             AddText(samples, prefix, unitSamples);
             var textStart = samples.Count;
             AddText(samples, text + sufix, unitSamples);
@@ -145,12 +149,14 @@ namespace Zenrilin.Library.Sound
 
         private void AddSilence(List<short> samples, double count)
         {
-            samples.AddRange(Enumerable.Repeat((short)0, (int)Math.Round(count)));
+            end += count;
+            samples.AddRange(Enumerable.Repeat((short)0, (int)Math.Round(end) - samples.Count));
         }
 
         private void AddTone(List<short> samples, double count)
         {
-            var length = (int)Math.Round(count);
+            end += count;
+            var length = (int)Math.Round(end) - samples.Count;
             var ramp = Math.Min(length / 4, format.SampleRate / 200);
             for (int i = 0; i < length; i++)
             {
