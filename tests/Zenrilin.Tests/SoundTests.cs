@@ -1,0 +1,48 @@
+using System;
+using System.IO;
+using System.Text;
+using Xunit;
+using Zenrilin.Library.Extensions;
+using Zenrilin.Library.Model;
+using Zenrilin.Library.Sound;
+using Zenrilin.Library.TextGenerators;
+
+namespace Zenrilin.Tests
+{
+    public class SoundTests
+    {
+        [Fact]
+        public void GeneratedTextLastsOneMinuteAndIsSavedAsWav()
+        {
+            var morse = Generator.GenerateMorseData(20, 400, 20, 400, 20, 400)[CompetitionType.Mixed][38];
+            var path = Path.GetTempFileName();
+            // As the client calls it, with WaveChannelType.Mono for its MonoLeft.
+            using (var sound = MorseGeneratorFactory.Create(CompetitionType.Mixed, morse.Speed, 700, morse.Data, morse.PrefixData, morse.SufixData,
+                WaveSampleRate.Rate16000, WaveType.Sine, WaveChannelType.Mono, false, GeneratorVersion.Version2))
+            {
+                try
+                {
+                    sound.Generate();
+                    var suffixUnits = MorsUnitLengths.PauseBetweenChar + MorsUnitLengths.PauseBetweenWord + "+".CalculateUnitCount();
+                    var textSeconds = (sound.WavePointer.Length - sound.WavePointer.TextStart) / 32000.0 - suffixUnits * 60.0 / morse.Tempo;
+                    Assert.InRange(textSeconds, 59.999, 60.001);
+
+                    sound.SaveToFile(path);
+                    var wav = File.ReadAllBytes(path);
+                    Assert.Equal("RIFF", Encoding.ASCII.GetString(wav, 0, 4));
+                    Assert.Equal(wav.Length - 8, BitConverter.ToInt32(wav, 4));
+                    Assert.Equal("WAVEfmt ", Encoding.ASCII.GetString(wav, 8, 8));
+                    // PCM, mono, 16000 Hz, 32000 bytes a second, 16 bits.
+                    Assert.Equal(new[] { 1, 1, 16000, 32000, 16 }, new[] { BitConverter.ToInt16(wav, 20), BitConverter.ToInt16(wav, 22), BitConverter.ToInt32(wav, 24), BitConverter.ToInt32(wav, 28), BitConverter.ToInt16(wav, 34) });
+                    var data = Encoding.ASCII.GetString(wav).IndexOf("data", 36, StringComparison.Ordinal);
+                    Assert.Equal(sound.WavePointer.Length, BitConverter.ToInt32(wav, data + 4));
+                    Assert.Equal(wav.Length, data + 8 + sound.WavePointer.Length);
+                }
+                finally
+                {
+                    File.Delete(path);
+                }
+            }
+        }
+    }
+}
