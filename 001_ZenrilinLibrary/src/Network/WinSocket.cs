@@ -665,6 +665,11 @@ namespace Zenrilin.Library.Network
                             _client.BeginReceive(_buffer, 0, _bufferSize, SocketFlags.None, DoStreamReceive, null);
                         }
                     }
+                    else
+                    {
+                        // Nothing read: the other side closed the connection
+                        Close();
+                    }
                 }
                 catch
                 {
