@@ -9,6 +9,10 @@ using Zenrilin.Library;
 using Zenrilin.Library.Model;
 using Zenrilin.Library.TextGenerators;
 
+// Mono loads its printer list into a static table without a lock, so Configuration.Load (which
+// lists printers) and a print in another class at the same time can fail: run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Zenrilin.Tests
 {
     public class ReportTests

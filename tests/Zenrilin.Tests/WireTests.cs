@@ -1,5 +1,5 @@
+using System;
 using System.Collections.Generic;
-using System.Net.Sockets;
 using System.Threading;
 using Xunit;
 using Zenrilin.Library.Model;
@@ -10,29 +10,45 @@ namespace Zenrilin.Tests
     public class WireTests
     {
         /// <summary>
-        /// The wire decodes and re-encodes binary payloads with Encoding.Default: run under a
-        /// Latin-1 locale (Windows-1252 in Mono), as the programs are.
+        /// A seat User accepting from a listening WinSocket, as Competition.Server_ConnectionRequest
+        /// does, and a client User connecting to it on loopback.
         /// </summary>
-        [Fact]
-        public void CommandWithPayloadGoesFromServerUserToClientUser()
+        static void Connected(int port, Action<User, User> test)
         {
-            var server = new WinSocket(31600, null);
+            var server = new WinSocket(port, null);
             var seat = new User(1, null);
             var client = new User();
             var connected = new ManualResetEventSlim();
-            var received = new ManualResetEventSlim();
-            var command = new UserCommand();
-            // As Competition.Server_ConnectionRequest: the seat's socket accepts the request.
             server.ConnectionRequest += (sender, socket) => seat.Socket.Accept(socket);
             seat.OnConnected += o => connected.Set();
-            client.OnCommand += (o, c) => { command = c; received.Set(); };
             try
             {
                 server.Listen();
                 Assert.Equal(WinSocketStates.Listening, server.State);
-                client.Socket.Connect("127.0.0.1", 31600);
+                client.Socket.Connect("127.0.0.1", port);
                 Assert.True(connected.Wait(5000));
+                test(seat, client);
+            }
+            finally
+            {
+                client.Socket.Close();
+                seat.Socket.Close();
+                server.Close();
+            }
+        }
 
+        /// <summary>
+        /// The wire decodes and re-encodes binary payloads with Encoding.Default: run under a
+        /// Latin-1 locale (Windows-1252 in Mono), as the programs are.
+        /// </summary>
+        [Fact]
+        public void CommandWithPayloadGoesFromSeatToClient()
+        {
+            Connected(31600, (seat, client) =>
+            {
+                var received = new ManualResetEventSlim();
+                var command = new UserCommand();
+                client.OnCommand += (o, c) => { command = c; received.Set(); };
                 var reports = new List<CompetitionReport> { ReportTests.Answered("Żaneta", UserCategories.Females) };
                 seat.SendCommand(new UserCommand { Command = UserCommandType.ShowScores, AdditionalData = reports });
 
@@ -42,13 +58,20 @@ namespace Zenrilin.Tests
                 Assert.Equal("Żaneta", back.Name);
                 Assert.Equal(6, back.Errors);
                 Assert.Equal(reports[0].GroupItems[CompetitionType.Letters][1].MapDifferences, back.GroupItems[CompetitionType.Letters][1].MapDifferences);
-            }
-            finally
+            });
+        }
+
+        [Fact]
+        public void SeatIsToldWhenClientCloses()
+        {
+            Connected(31601, (seat, client) =>
             {
+                var gone = new ManualResetEventSlim();
+                seat.OnDisconnected += o => gone.Set();
                 client.Socket.Close();
-                seat.Socket.Close();
-                server.Close();
-            }
+                Assert.True(gone.Wait(5000));
+                Assert.Equal(WinSocketStates.Closed, seat.Socket.State);
+            });
         }
     }
 }
