@@ -73,7 +73,7 @@ namespace Zenrilin.Server
 		                                                          	{
 																		WinSocketStates.Connected,
 																		WinSocketStates.Connecting,
-																		WinSocketStates.SuccessfullyConnected,
+																		WinSocketStates.ConnectionPending,
 																	};
 
 		public Main()
@@ -135,8 +135,8 @@ namespace Zenrilin.Server
 					lvUsers.Items.Add(item);
 			}
 
-			cblCompetitionTypes.Items.Add(CompetitionType.Letter, true);
-			cblCompetitionTypes.Items.Add(CompetitionType.Figure, true);
+			cblCompetitionTypes.Items.Add(CompetitionType.Letters, true);
+			cblCompetitionTypes.Items.Add(CompetitionType.Digits, true);
 			cblCompetitionTypes.Items.Add(CompetitionType.Mixed, true);
 
 			// Bottom padding equals the status strip's height so the last rows are not hidden
@@ -177,12 +177,12 @@ namespace Zenrilin.Server
 
 		private void CloseClientApplication(User user)
 		{
-			user.SendCommand(new UserCommand { Command = UserCommandType.CloseRequired });
+			user.SendCommand(new UserCommand { Command = UserCommandType.CloseApplication });
 		}
 
 		private void ShutDownClientComputer(User user)
 		{
-			user.SendCommand(new UserCommand { Command = UserCommandType.ShutdownRequired });
+			user.SendCommand(new UserCommand { Command = UserCommandType.ShutDownComputer });
 		}
 
 		void Competition_OnChangeUserState(User user)
@@ -214,19 +214,19 @@ namespace Zenrilin.Server
 				                          		// SpeedIndex is zero-based, so Count == SpeedIndex +
 				                          		// 1 means the last speed has finished and the
 				                          		// current speed is cleared.
-				                          		if (user.State == UserStates.Finished
+				                          		if (user.State == UserStates.ResponseWriting
 				                          		    && user.SpeedReceiving[user.CompetitionType].Count == user.SpeedIndex + 1)
 				                          			user.ListViewItem.SubItems[4].Text = "-";
 
 				                          		// At the first speed of a round the selected-speeds
 				                          		// column from the previous round is cleared.
-				                          		if (user.State == UserStates.Started && Competition.CurrentSpeedIndex == 0)
+				                          		if (user.State == UserStates.SelectedSpeed && Competition.CurrentSpeedIndex == 0)
 				                          			user.ListViewItem.SubItems[5].Text = "-";
 
 				                          		if (new[]
 				                          		    	{
-				                          		    		UserStates.CheckingFinished, UserStates.Checking,
-				                          		    		UserStates.CheckingMaximumSpeed, UserStates.CheckingStarting
+				                          		    		UserStates.ReceivingCompleted, UserStates.Receiving,
+				                          		    		UserStates.PrepareSound, UserStates.PauseBeforeReceiving
 				                          		    	}.Contains(user.State))
 				                          		{
 				                          			// Indexing throws when the user has no speed list
@@ -240,7 +240,7 @@ namespace Zenrilin.Server
 				                          				              user.SpeedReceiving[user.CompetitionType].Count);
                                                     user.ListViewItem.SubItems[5].Text = string.Format("{0}: {1}", user.CompetitionType.GetLabel(), String.Join(", ", user.SpeedReceiving[user.CompetitionType]));
 				                          		}
-				                          		if (user.State == UserStates.ReadyToGo)
+				                          		if (user.State == UserStates.StandBy)
 				                          		{
 				                          		    user.ListViewItem.SubItems[4].Text = "-";
 				                          		    user.ListViewItem.SubItems[5].Text = "-";
@@ -324,21 +324,21 @@ namespace Zenrilin.Server
 			{
 				case CompetitionSteps.Unknown:
                     break;
-                case CompetitionSteps.Waiting:
+                case CompetitionSteps.Login:
                     break;
-                case CompetitionSteps.Checking:
+                case CompetitionSteps.SelectSpeed:
 					break;
-				case CompetitionSteps.Starting:
+				case CompetitionSteps.PauseBeforPlaying:
 					break;
-				case CompetitionSteps.InProcess:
+				case CompetitionSteps.PlayingSpeed:
                     break;
-                case CompetitionSteps.NextIteration:
+                case CompetitionSteps.ResponseWriting:
                     break;
-                case CompetitionSteps.Completion:
+                case CompetitionSteps.ShowScores:
                     break;
-                case CompetitionSteps.Stopped:
+                case CompetitionSteps.ShowFinallyScores:
                     break;
-                case CompetitionSteps.Finish:
+                case CompetitionSteps.Complete:
 					break;
 			}
 		}
@@ -351,9 +351,9 @@ namespace Zenrilin.Server
             {
                 // Individual report follows the Individual flag; the final report and the CSV
                 // export follow Full.
-                btnShowIndividualReport.Enabled = flags.HasFlag(ReportAvailableFlags.Individual);
-                btnShowFinalReport.Enabled = flags.HasFlag(ReportAvailableFlags.Full);
-                btnSaveReportToFile.Enabled = flags.HasFlag(ReportAvailableFlags.Full);
+                btnShowIndividualReport.Enabled = flags.HasFlag(ReportAvailableFlags.Indyvidual);
+                btnShowFinalReport.Enabled = flags.HasFlag(ReportAvailableFlags.Final);
+                btnSaveReportToFile.Enabled = flags.HasFlag(ReportAvailableFlags.Final);
             }));
         }
 
@@ -480,7 +480,7 @@ namespace Zenrilin.Server
 			var reports = new List<CompetitionReport>();
 			foreach (var user in Competition.Users)
 				reports.Add(user.Report);
-			Report.ShowPrintReport(reports, null, ApplicationType.Server, ReportTypes.Full);
+			Report.ShowPrintReport(reports, null, ApplicationType.Server, ReportTypes.FinalReport);
 		}
 
         private void btnSaveReportToFile_Click(object sender, EventArgs e)
@@ -495,12 +495,12 @@ namespace Zenrilin.Server
             // three attempts of each round.
             var repoterHeader = new[] 
             { 
-                string.Format("{0}_{1}", (int)CompetitionType.Letter, 0),
-                string.Format("{0}_{1}", (int)CompetitionType.Letter, 1),
-                string.Format("{0}_{1}", (int)CompetitionType.Letter, 2),
-                string.Format("{0}_{1}", (int)CompetitionType.Figure, 0),
-                string.Format("{0}_{1}", (int)CompetitionType.Figure, 1),
-                string.Format("{0}_{1}", (int)CompetitionType.Figure, 2),
+                string.Format("{0}_{1}", (int)CompetitionType.Letters, 0),
+                string.Format("{0}_{1}", (int)CompetitionType.Letters, 1),
+                string.Format("{0}_{1}", (int)CompetitionType.Letters, 2),
+                string.Format("{0}_{1}", (int)CompetitionType.Digits, 0),
+                string.Format("{0}_{1}", (int)CompetitionType.Digits, 1),
+                string.Format("{0}_{1}", (int)CompetitionType.Digits, 2),
                 string.Format("{0}_{1}", (int)CompetitionType.Mixed, 0),
                 string.Format("{0}_{1}", (int)CompetitionType.Mixed, 1),
                 string.Format("{0}_{1}", (int)CompetitionType.Mixed, 2)
@@ -591,7 +591,7 @@ namespace Zenrilin.Server
 				user.Reset();
 
 				if (user.Socket.State == WinSocketStates.Connected)
-					user.SendCommand(new UserCommand { Command = UserCommandType.ClearStates });
+					user.SendCommand(new UserCommand { Command = UserCommandType.Restart });
 				Competition_OnChangeUserState(user);
 			}
 		}
@@ -614,12 +614,12 @@ namespace Zenrilin.Server
 
 		private void mnuPrintReportFromFileV1_Click(object sender, EventArgs e)
 		{
-			printReport(ReportTypes.V1);
+			printReport(ReportTypes.IndividualReport);
 		}
 
 		private void mnuPrintReportFromFileV2_Click(object sender, EventArgs e)
 		{
-			printReport(ReportTypes.V2);
+			printReport(ReportTypes.IndividualSplitedReport);
 		}
 
 		private void lvUsers_SelectedIndexChanged(object sender, EventArgs e)
