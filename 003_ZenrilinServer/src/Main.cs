@@ -258,8 +258,9 @@ namespace Zenrilin.Server
 
                                             // Connecting and SuccessfullyConnected count as
                                             // connected for the list, although only Connected gets
-                                            // the online icon.
-                                            if (userStatsAsConnected.Contains(user.Socket.State))
+                                            // the online icon. With "Show only connected" off
+                                            // every row stays listed.
+                                            if (!chbOnlyConnected.Checked || userStatsAsConnected.Contains(user.Socket.State))
 				                          	{
 				                          		if (
 				                          			!lvUsers.Items.Cast<EXListViewItem>().Where(o => o == user.ListViewItem).Any()
