@@ -1,0 +1,77 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Zenrilin.Tests
+{
+    /// <summary>
+    /// The server's Configuration dialog (S4), shown modally as Main shows it. Needs a display:
+    /// run under Xvfb (xvfb-run -a dotnet test). The dialog saves config.xml beside the test
+    /// host, so each test puts back what was there.
+    /// </summary>
+    public class ServerConfigurationTests : IDisposable
+    {
+        private readonly string configPath = Path.Combine(Application.StartupPath, "config.xml");
+        private readonly string configBefore;
+
+        public ServerConfigurationTests()
+        {
+            configBefore = File.Exists(configPath) ? File.ReadAllText(configPath) : null;
+        }
+
+        public void Dispose()
+        {
+            if (configBefore == null)
+                File.Delete(configPath);
+            else
+                File.WriteAllText(configPath, configBefore);
+        }
+
+        private static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        [Fact]
+        public void OkSavesWhatTheDialogWasGiven()
+        {
+            var form = new Server.Configuration();
+            form.Shown += (s, e) =>
+            {
+                Field<CheckBox>(form, "chbClientProtection").Checked = true;
+                Field<TextBox>(form, "txtPassword").Text = "Secret1";
+                Field<NumericUpDown>(form, "numNumberClients").Value = 7;
+                Field<TextBox>(form, "txtName").Text = "Jan Test";
+                Field<Button>(form, "btnAddUser").PerformClick();
+                Field<Button>(form, "btnOK").PerformClick();
+            };
+
+            Assert.Equal(DialogResult.OK, form.ShowDialog());
+
+            var saved = new Library.Model.Configuration();
+            saved.Load("Configuration");
+            Assert.True(saved.ClientProtectionPasswordEnabled);
+            Assert.Equal("Secret1", saved.ClientPassword);
+            Assert.Equal(7, saved.NumberClients);
+            Assert.Equal("Jan Test", Assert.Single(saved.RegistrationUsers).Name);
+        }
+
+        [Fact]
+        public void CancelLeavesTheConfigurationAsItWas()
+        {
+            var form = new Server.Configuration();
+            int? before = null;
+            form.Shown += (s, e) =>
+            {
+                before = form.Configuration.NumberClients;
+                Field<NumericUpDown>(form, "numNumberClients").Value = 3;
+                Field<Button>(form, "btnCancel").PerformClick();
+            };
+
+            Assert.Equal(DialogResult.Cancel, form.ShowDialog());
+            Assert.Equal(before, form.Configuration.NumberClients);
+        }
+    }
+}
