@@ -1,6 +1,8 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Text;
+using System.Threading;
 using Xunit;
 using Zenrilin.Library.Extensions;
 using Zenrilin.Library.Model;
@@ -43,6 +45,34 @@ namespace Zenrilin.Tests
                     File.Delete(path);
                 }
             }
+        }
+
+        /// <summary>
+        /// Plays through NAudio's WaveOutEvent, so it needs the winmm stand-in: run after sourcing
+        /// stubs/env.sh. The text alone lasts one minute, so this test takes about that long.
+        /// </summary>
+        [Fact]
+        public void PlayRaisesStartingTransmissionThenStoppedAfterTheSoundsLength()
+        {
+            var morse = MorseGeneratorFactory.Create(CompetitionType.Letters, 20, 700, new[] { "ABCDE" }, "E", "", WaveSampleRate.Rate16000);
+            morse.Generate();
+            var clock = new Stopwatch();
+            long started = -1;
+            var stopped = new ManualResetEvent(false);
+            morse.OnStartingTransmission += () => started = clock.ElapsedMilliseconds;
+            morse.OnStopped += () => stopped.Set();
+
+            clock.Start();
+            morse.Play();
+            Assert.True(stopped.WaitOne(120000));
+            clock.Stop();
+            morse.Dispose();
+
+            // Stereo 16-bit at 16000 Hz: 64 bytes a millisecond. The text is read a little ahead.
+            var textMilliseconds = (morse.WavePointer.Length - morse.WavePointer.TextStart) / 64;
+            Assert.InRange(started, morse.WavePointer.TextStart / 64 - 500, morse.WavePointer.TextStart / 64 + 100);
+            Assert.InRange(clock.ElapsedMilliseconds - started, textMilliseconds - 100, textMilliseconds + 1000);
+            Assert.Equal(MorseState.Stopped, morse.State);
         }
     }
 }
