@@ -720,7 +720,7 @@ namespace Zenrilin.Client
 						try
 						{
 							string logDirectoryPath = Path.Combine(Application.StartupPath, "log");
-							Morse.SaveToFile(string.Format("{0}\\zenrilin_rate{1}_freq{2}_type{3}_speed{4}_competion{5}.wav"
+							Morse.SaveToFile(string.Format("{0}/zenrilin_rate{1}_freq{2}_type{3}_speed{4}_competion{5}.wav"
 							, logDirectoryPath
 							, userConfig.SampleRate
 							, userConfig.Frequency

@@ -431,9 +431,10 @@ namespace Zenrilin.Client
         {
             Log.Write(LogLevel.Debug, "rbGlobalResults_CheckedChanged() Start", new object[] { });
 
-            // A SplitContainer cannot collapse both panels, so collapsing one shows the other.
-            // This and the next handler switch between the global list and the details.
+            // This and the next handler switch between the global list and the details. Each shows
+            // its panel too: Mono's SplitContainer, unlike .NET's, can collapse both.
             this.SplitContainer.Panel2Collapsed = true;
+            this.SplitContainer.Panel1Collapsed = false;
 
             Log.Write(LogLevel.Debug, "rbGlobalResults_CheckedChanged() Stop", new object[] { });
         }
@@ -443,6 +444,7 @@ namespace Zenrilin.Client
             Log.Write(LogLevel.Debug, "rbDetailsResults_CheckedChanged() Start", new object[] { });
 
             this.SplitContainer.Panel1Collapsed = true;
+            this.SplitContainer.Panel2Collapsed = false;
 
             Log.Write(LogLevel.Debug, "rbDetailsResults_CheckedChanged() Stop", new object[] { });
         }

@@ -60,7 +60,12 @@ namespace Zenrilin.Library.Extensions
 
         private static void ApplyResources(ComponentResourceManager resources, Control control, string name)
         {
+            // A control keeps the visibility the program gave it (the resources hold the
+            // designer's, e.g. a button shown only in training).
+            var visible = control.Visible;
             resources.ApplyResources(control, name);
+            if (resources.GetObject(name + ".Visible") != null)
+                control.Visible = visible;
             foreach (Control child in control.Controls)
             {
                 ApplyResources(resources, child, child.Name);
