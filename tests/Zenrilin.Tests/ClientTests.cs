@@ -1,7 +1,9 @@
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using Zenrilin.Client;
+using Zenrilin.Library.Model;
 
 namespace Zenrilin.Tests
 {
@@ -31,6 +33,31 @@ namespace Zenrilin.Tests
 
                 Assert.Equal(Enumerable.Range(2, 39).Select(o => (o * 10).ToString()), lists.SelectMany(o => o.Items.Cast<string>()));
             }
+        }
+
+        [Fact]
+        public void LoginRefusesTheUnknownCategoryWithItsMessage()
+        {
+            var form = new Login();
+            string error = null;
+            form.Shown += (s, e) => form.BeginInvoke(new MethodInvoker(() =>
+            {
+                var category = (ComboBox)form.Controls.Find("cmbCategory", true).Single();
+                var login = (Button)form.Controls.Find("btnLogin", true).Single();
+                form.Controls.Find("txtName", true).Single().Text = "ANNA NOWAK";
+                ((ComboBox)form.Controls.Find("cmbCountry", true).Single()).SelectedIndex = 1;
+                // The first category, Unknown, counts as no choice.
+                login.PerformClick();
+                error = ((ErrorProvider)typeof(Login).GetField("Validator", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).GetError(category);
+
+                category.SelectedIndex = 1;
+                login.PerformClick();
+            }));
+
+            // The first click is refused (the form stays open), the second logs in.
+            Assert.Equal(DialogResult.OK, form.ShowDialog());
+            Assert.Equal("Select your category.", error);
+            Assert.Equal(UserCategories.YoungsterFemales, form.User.Category);
         }
     }
 }
