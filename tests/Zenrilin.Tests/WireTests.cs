@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using Xunit;
+using Zenrilin.Library.Model;
+using Zenrilin.Library.Network;
+
+namespace Zenrilin.Tests
+{
+    public class WireTests
+    {
+        /// <summary>
+        /// A seat User accepting from a listening WinSocket, as Competition.Server_ConnectionRequest
+        /// does, and a client User connecting to it on loopback.
+        /// </summary>
+        static void Connected(int port, Action<User, User> test)
+        {
+            var server = new WinSocket(port, null);
+            var seat = new User(1, null);
+            var client = new User();
+            var connected = new ManualResetEventSlim();
+            server.ConnectionRequest += (sender, socket) => seat.Socket.Accept(socket);
+            seat.OnConnected += o => connected.Set();
+            try
+            {
+                server.Listen();
+                Assert.Equal(WinSocketStates.Listening, server.State);
+                client.Socket.Connect("127.0.0.1", port);
+                Assert.True(connected.Wait(5000));
+                test(seat, client);
+            }
+            finally
+            {
+                client.Socket.Close();
+                seat.Socket.Close();
+                server.Close();
+            }
+        }
+
+        /// <summary>
+        /// The wire decodes and re-encodes binary payloads with Encoding.Default: run under a
+        /// Latin-1 locale (Windows-1252 in Mono), as the programs are.
+        /// </summary>
+        [Fact]
+        public void CommandWithPayloadGoesFromSeatToClient()
+        {
+            Connected(31600, (seat, client) =>
+            {
+                var received = new ManualResetEventSlim();
+                var command = new UserCommand();
+                client.OnCommand += (o, c) => { command = c; received.Set(); };
+                var reports = new List<CompetitionReport> { ReportTests.Answered("Żaneta", UserCategories.Females) };
+                seat.SendCommand(new UserCommand { Command = UserCommandType.ShowScores, AdditionalData = reports });
+
+                Assert.True(received.Wait(5000), "No command arrived: the payload needs a Latin-1 locale for Encoding.Default");
+                Assert.Equal(UserCommandType.ShowScores, command.Command);
+                var back = Assert.Single((List<CompetitionReport>)command.AdditionalData);
+                Assert.Equal("Żaneta", back.Name);
+                Assert.Equal(6, back.Errors);
+                Assert.Equal(reports[0].GroupItems[CompetitionType.Letters][1].MapDifferences, back.GroupItems[CompetitionType.Letters][1].MapDifferences);
+            });
+        }
+
+        [Fact]
+        public void SeatIsToldWhenClientCloses()
+        {
+            Connected(31601, (seat, client) =>
+            {
+                var gone = new ManualResetEventSlim();
+                seat.OnDisconnected += o => gone.Set();
+                client.Socket.Close();
+                Assert.True(gone.Wait(5000));
+                Assert.Equal(WinSocketStates.Closed, seat.Socket.State);
+            });
+        }
+    }
+}
