@@ -145,6 +145,7 @@ namespace Zenrilin.Server
 
 			//Создание конкурса
 			Competition = new Competition(Users, Configuration);
+			Competition.IsDebug = Configuration.DebugMode;
 			Competition.OnCompetitionComplete += Competition_OnComplete;
 			Competition.OnPrintReportAvailable += Competition_OnPrintReportAvailable;
 			Competition.OnWriteLogMessage += Competition_OnWriteLogMessage;

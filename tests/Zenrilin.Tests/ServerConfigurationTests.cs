@@ -73,5 +73,27 @@ namespace Zenrilin.Tests
             Assert.Equal(DialogResult.Cancel, form.ShowDialog());
             Assert.Equal(before, form.Configuration.NumberClients);
         }
+
+        [Fact]
+        public void DebugModeSavedInConfigXmlReachesTheCompetitionAtStart()
+        {
+            File.WriteAllText(configPath, "<Configuration><DebugMode>true</DebugMode></Configuration>");
+            var main = new Server.Main();
+            var shared = main.Configuration;
+            main.Configuration = new Library.Model.Configuration();
+            try
+            {
+                // The form's load as Show runs it: config.xml is read, then Main_Load builds the
+                // Competition.
+                typeof(Form).GetMethod("OnLoad", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { EventArgs.Empty });
+                var competition = (Library.Model.Competition)typeof(Server.Main).GetProperty("Competition", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+                Assert.True(competition.IsDebug);
+            }
+            finally
+            {
+                main.Configuration = shared;
+                main.Dispose();
+            }
+        }
     }
 }
