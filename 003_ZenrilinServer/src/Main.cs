@@ -472,9 +472,10 @@ namespace Zenrilin.Server
 			var reports = new List<CompetitionReport>();
 			foreach (var user in Competition.Users)
 				reports.Add(user.Report);
-			// The individual report covers only the current round's type and the configured report
-			// type; the final report passes no type list and always uses Full.
-			Report.ShowPrintReport(reports, new List<CompetitionType> { Competition.CurrentCompetitionType }, ApplicationType.Server, Configuration.ReportType);
+			// The individual report covers only the current round's type (every type once the
+			// competition is complete and the type is Unknown) and the configured report type; the
+			// final report passes no type list and always uses Full.
+			Report.ShowPrintReport(reports, Competition.CurrentCompetitionType == CompetitionType.Unknown ? null : new List<CompetitionType> { Competition.CurrentCompetitionType }, ApplicationType.Server, Configuration.ReportType);
 		}
 
 		private void btnShowFinalReport_Click(object sender, EventArgs e)
