@@ -1025,10 +1025,12 @@ namespace Zenrilin.Client
 				{
 					try
 					{
-						// The name is userId_name_country_category_timestamp.xml with a timestamp
-						// to the second. Two answers in the same second overwrite each other
-						// because of FileMode.Create.
-						string fileName = string.Format("{0}_{1}_{2}_{3}_{4}.xml", this.User.UserId, this.User.Name, this.User.Country, this.User.Category, DateTime.Now.ToString("yyyyMMddHHmmss"));
+						// The name is userId_name_country_category_type_timestamp.xml with a
+						// timestamp to the second; the type keeps it apart from the report that
+						// training's own competition writes beside it in the same second as
+						// userId_name_country_category_timestamp.xml. Two answers of one type in the
+						// same second overwrite each other because of FileMode.Create.
+						string fileName = string.Format("{0}_{1}_{2}_{3}_{4}_{5}.xml", this.User.UserId, this.User.Name, this.User.Country, this.User.Category, this.User.CompetitionType, DateTime.Now.ToString("yyyyMMddHHmmss"));
 						using (FileStream stream = new FileStream(Path.Combine(this.reportDirectoryPath, fileName), FileMode.Create))
 						{
 							XmlSerializer serializer = new XmlSerializer(response.GetType());

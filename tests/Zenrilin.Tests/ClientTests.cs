@@ -1,5 +1,8 @@
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using Zenrilin.Client;
@@ -58,6 +61,35 @@ namespace Zenrilin.Tests
             Assert.Equal(DialogResult.OK, form.ShowDialog());
             Assert.Equal("Select your category.", error);
             Assert.Equal(UserCategories.YoungsterFemales, form.User.Category);
+        }
+
+        /// <summary>
+        /// In training the client's own competition writes its report into the client's Reports
+        /// folder in the same second as the client saves the answer: both files stay.
+        /// </summary>
+        [Fact]
+        public void TrainingAnswerFileAndCompetitionReportBothStay()
+        {
+            var reports = Path.Combine(Application.StartupPath, "Reports");
+            const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+            using (var main = new Main())
+            {
+                var user = (User)typeof(Main).GetProperty("User", flags).GetValue(main);
+                user.UserId = 77;
+                user.Name = "JAN";
+                user.Category = UserCategories.Males;
+                var competition = new Competition(new[] { user }, main.Configuration);
+                foreach (var file in Directory.GetFiles(reports, "77_*.xml"))
+                    File.Delete(file);
+
+                typeof(Main).GetMethod("WriteReportToFile", flags).Invoke(main, new object[] { new List<MorseData>() });
+                typeof(Competition).GetMethod("WriteReportToFile", flags).Invoke(competition, new object[] { new CompetitionReport { UserId = 77, Name = "JAN", Country = user.Country, Category = UserCategories.Males } });
+
+                // Both are written on their own threads.
+                for (int i = 0; i < 50 && Directory.GetFiles(reports, "77_*.xml").Length < 2; i++)
+                    Thread.Sleep(100);
+                Assert.Equal(2, Directory.GetFiles(reports, "77_*.xml").Length);
+            }
         }
     }
 }
