@@ -239,7 +239,7 @@ namespace Zenrilin.Client
 
 				if (applicationMode == ApplicationMode.Personal)
 				{
-					FrmTrainingMode trainingMode = new FrmTrainingMode();
+					this.trainingMode = new FrmTrainingMode();
 					trainingMode.OnExit += this.UserConfig_OnExit;
 					trainingMode.UserConfig = this.userConfig;
 					if (trainingMode.ShowDialog(this) != DialogResult.OK)
@@ -858,8 +858,9 @@ namespace Zenrilin.Client
 		}
 
 		/// <summary>
-		/// Every open form gets AllowClose first so it can actually close. Welcome and UserConfig
-		/// get Cancel so a pending ShowDialog in Main_Shown returns non-OK and leaves its sequence.
+		/// Every open form gets AllowClose first so it can actually close. Welcome, UserConfig and
+		/// the training dialog get Cancel so a pending ShowDialog in Main_Shown returns non-OK and
+		/// leaves its sequence.
 		/// Then the user is reset and the whole flow starts again.
 		/// </summary>
 		private void Restart()
@@ -883,6 +884,12 @@ namespace Zenrilin.Client
 					this.userConfig.AllowClose = true;
 					this.userConfig.DialogResult = DialogResult.Cancel;
 					this.userConfig.Close();
+				}
+				if (this.trainingMode != null)
+				{
+					this.trainingMode.AllowClose = true;
+					this.trainingMode.DialogResult = DialogResult.Cancel;
+					this.trainingMode.Close();
 				}
 				if (this.speedSelectorForm != null)
 				{
@@ -1327,6 +1334,8 @@ namespace Zenrilin.Client
 		private Welcome lang;
 
 		private UserConfig userConfig;
+
+		private FrmTrainingMode trainingMode;
 
 		private SpeedSelector speedSelectorForm;
 
