@@ -928,6 +928,12 @@ namespace Zenrilin.Client
 				}
 			}));
 			this.User.Reset();
+			// In training the seat of the client's own competition is reset too, as the server's Reset
+			// states does, so the next run does not check the last run's answers again.
+			if (this.VirtualCompetition != null && this.VirtualCompetition.Users != null)
+			{
+				this.VirtualCompetition.Users.ForEach(o => o.Reset());
+			}
 			this.Main_Shown(this, null);
 		}
 
