@@ -239,7 +239,7 @@ namespace Zenrilin.Client
 
 				if (applicationMode == ApplicationMode.Personal)
 				{
-					FrmTrainingMode trainingMode = new FrmTrainingMode();
+					this.trainingMode = new FrmTrainingMode();
 					trainingMode.OnExit += this.UserConfig_OnExit;
 					trainingMode.UserConfig = this.userConfig;
 					if (trainingMode.ShowDialog(this) != DialogResult.OK)
@@ -858,8 +858,9 @@ namespace Zenrilin.Client
 		}
 
 		/// <summary>
-		/// Every open form gets AllowClose first so it can actually close. Welcome and UserConfig
-		/// get Cancel so a pending ShowDialog in Main_Shown returns non-OK and leaves its sequence.
+		/// Every open form gets AllowClose first so it can actually close. Welcome, UserConfig and
+		/// the training dialog get Cancel so a pending ShowDialog in Main_Shown returns non-OK and
+		/// leaves its sequence.
 		/// Then the user is reset and the whole flow starts again.
 		/// </summary>
 		private void Restart()
@@ -883,6 +884,12 @@ namespace Zenrilin.Client
 					this.userConfig.AllowClose = true;
 					this.userConfig.DialogResult = DialogResult.Cancel;
 					this.userConfig.Close();
+				}
+				if (this.trainingMode != null)
+				{
+					this.trainingMode.AllowClose = true;
+					this.trainingMode.DialogResult = DialogResult.Cancel;
+					this.trainingMode.Close();
 				}
 				if (this.speedSelectorForm != null)
 				{
@@ -921,6 +928,12 @@ namespace Zenrilin.Client
 				}
 			}));
 			this.User.Reset();
+			// In training the seat of the client's own competition is reset too, as the server's Reset
+			// states does, so the next run does not check the last run's answers again.
+			if (this.VirtualCompetition != null && this.VirtualCompetition.Users != null)
+			{
+				this.VirtualCompetition.Users.ForEach(o => o.Reset());
+			}
 			this.Main_Shown(this, null);
 		}
 
@@ -1025,10 +1038,12 @@ namespace Zenrilin.Client
 				{
 					try
 					{
-						// The name is userId_name_country_category_timestamp.xml with a timestamp
-						// to the second. Two answers in the same second overwrite each other
-						// because of FileMode.Create.
-						string fileName = string.Format("{0}_{1}_{2}_{3}_{4}.xml", this.User.UserId, this.User.Name, this.User.Country, this.User.Category, DateTime.Now.ToString("yyyyMMddHHmmss"));
+						// The name is userId_name_country_category_type_timestamp.xml with a
+						// timestamp to the second; the type keeps it apart from the report that
+						// training's own competition writes beside it in the same second as
+						// userId_name_country_category_timestamp.xml. Two answers of one type in the
+						// same second overwrite each other because of FileMode.Create.
+						string fileName = string.Format("{0}_{1}_{2}_{3}_{4}_{5}.xml", this.User.UserId, this.User.Name, this.User.Country, this.User.Category, this.User.CompetitionType, DateTime.Now.ToString("yyyyMMddHHmmss"));
 						using (FileStream stream = new FileStream(Path.Combine(this.reportDirectoryPath, fileName), FileMode.Create))
 						{
 							XmlSerializer serializer = new XmlSerializer(response.GetType());
@@ -1325,6 +1340,8 @@ namespace Zenrilin.Client
 		private Welcome lang;
 
 		private UserConfig userConfig;
+
+		private FrmTrainingMode trainingMode;
 
 		private SpeedSelector speedSelectorForm;
 
