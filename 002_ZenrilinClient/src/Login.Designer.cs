@@ -100,7 +100,6 @@ namespace Zenrilin.Client
             this.cmbCountry.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
             this.cmbCountry.DropDownHeight = 350;
             this.cmbCountry.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cmbCountry.DropDownWidth = 10;
             this.cmbCountry.FormattingEnabled = true;
             this.cmbCountry.Name = "cmbCountry";
             this.toolTip.SetToolTip(this.cmbCountry, resources.GetString("cmbCountry.ToolTip"));

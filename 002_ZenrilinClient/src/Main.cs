@@ -163,8 +163,8 @@ namespace Zenrilin.Client
 			{
 				this.pnlDebugControls.Visible = true;
 			}
-			// Training runs a local Competition with one virtual user. It starts reception, speed
-			// recognition and prefixes once that user connects.
+			// Training runs a local Competition with one virtual user. It starts Letters, Digits
+			// and Mixed once that user connects.
 			if (Program.ApplicationMode == ApplicationMode.Personal)
 			{
 				User user = new User();
@@ -173,6 +173,7 @@ namespace Zenrilin.Client
 				{
 					user
 				}, base.Configuration);
+				this.VirtualCompetition.IsDebug = base.Configuration.DebugMode;
 				this.VirtualCompetition.OnCompetitionComplete += this.VirtualCompetition_OnCompetitionComplete;
 				this.VirtualCompetition.Open();
 				this.btnExit.Visible = true;
@@ -973,6 +974,7 @@ namespace Zenrilin.Client
 				if (!base.Configuration.ClientProtectionPasswordEnabled)
 				{
 					admin.Step = AdminSteps.Tools;
+					admin.IsSystemWindowsLock = Main._hook.IsSystemLock;
 				}
 				admin.ShowDialog();
 				this._isLock = true;

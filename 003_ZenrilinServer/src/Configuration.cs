@@ -207,11 +207,11 @@ namespace Zenrilin.Server
 			this.numPauseBeforeReceiving.Location = new Point(170, 101);
 			this.numPauseBeforeReceiving.Size = new Size(120, 20);
 			this.numPauseBeforeReceiving.Maximum = 3600;
-			AddLabel(grpSettings, "Time for responding (s)", 128);
+			AddLabel(grpSettings, "Time for responding (min)", 128);
 			this.numTimeForResponding.Location = new Point(170, 128);
 			this.numTimeForResponding.Size = new Size(120, 20);
 			this.numTimeForResponding.Maximum = 3600;
-			AddLabel(grpSettings, "Time for preview results (s)", 155);
+			AddLabel(grpSettings, "Time for preview results (min)", 155);
 			this.numTimeForPreviewResults.Location = new Point(170, 155);
 			this.numTimeForPreviewResults.Size = new Size(120, 20);
 			this.numTimeForPreviewResults.Maximum = 3600;

@@ -257,7 +257,7 @@ namespace Zenrilin.Server
 				                          	user.ListViewItem.SubItems[7].Text = user.Socket.State.ToString();
 				                          	user.ListViewItem.SubItems[8].Text = user.AppVersion;
 
-                                            // Connecting and SuccessfullyConnected count as
+                                            // Connecting and ConnectionPending count as
                                             // connected for the list, although only Connected gets
                                             // the online icon. With "Show only connected" off
                                             // every row stays listed.
