@@ -1,15 +1,16 @@
 #!/bin/sh
 # Prepares the stand-ins for the Windows host on a Debian machine (run as root; safe to run again).
-# Assumes mono-complete, xvfb, cups, printer-driver-cups-pdf and locales are installed. It builds
-# the native stand-ins (user32, kernel32, winmm) into stubs/build/ and puts Shutdown.exe there,
-# generates the en_US.ISO-8859-1 locale, starts cupsd and makes the cups-pdf printer "PDF" the
-# default.
+# Assumes mono-complete, xvfb, libx11-dev, cups, printer-driver-cups-pdf and locales are installed.
+# It builds the native stand-ins (user32, kernel32, winmm) into stubs/build/ and puts Shutdown.exe
+# there, generates the en_US.ISO-8859-1 locale, starts cupsd and makes the cups-pdf printer "PDF"
+# the default.
 set -e
 here=$(cd "$(dirname "$0")" && pwd)
 mkdir -p "$here/build"
 
 for lib in user32 kernel32 winmm; do
-    gcc -shared -fPIC -O2 -Wall -o "$here/build/lib$lib.so" "$here/$lib.c" -ldl -lpthread
+    gcc -shared -fPIC -O2 -Wall -o "$here/build/lib$lib.so" "$here/$lib.c" -ldl -lpthread \
+        $([ $lib = user32 ] && echo -lX11)
 done
 install -m 755 "$here/shutdown.sh" "$here/build/Shutdown.exe"
 # Mono's own config sends every kernel32.dll call to the runtime (for its CopyMemory entries);
