@@ -6,7 +6,6 @@ using Xunit;
 using Zenrilin.Client;
 using Zenrilin.Library.Extensions;
 using Zenrilin.Library.Model;
-using Zenrilin.Library.Sound;
 
 namespace Zenrilin.Tests
 {
@@ -39,34 +38,6 @@ namespace Zenrilin.Tests
             {
                 CultureManager.ApplicationUICulture = new CultureInfo("en-US");
             }
-        }
-
-        [Fact]
-        public void UserConfigGivesTheEditedSoundSettings()
-        {
-            var form = new UserConfig();
-            form.Shown += (s, e) =>
-            {
-                Find<NumericUpDown>(form, "nudFrequency").Value = 850;
-                Find<ComboBox>(form, "cmbSampleRate").SelectedValue = WaveSampleRate.Rate44100;
-                Find<ComboBox>(form, "cmbWaveType").SelectedItem = WaveType.Square;
-                Find<Button>(form, "btnOK").PerformClick();
-            };
-            Assert.Equal(DialogResult.OK, form.ShowDialog());
-            Assert.Equal(850, form.Frequency);
-            Assert.Equal(WaveSampleRate.Rate44100, form.SampleRate);
-            Assert.Equal(WaveType.Square, form.WaveType);
-        }
-
-        [Fact]
-        public void TrainingModeExitRaisesOnExit()
-        {
-            var form = new FrmTrainingMode { UserConfig = new UserConfig() };
-            bool exited = false;
-            form.OnExit += () => exited = true;
-            form.Shown += (s, e) => Find<Button>(form, "btnExit").PerformClick();
-            Assert.Equal(DialogResult.Cancel, form.ShowDialog());
-            Assert.True(exited);
         }
 
         [Fact]
@@ -109,25 +80,38 @@ namespace Zenrilin.Tests
         }
 
         [Fact]
-        public void AdminRaisesTheTypedPasswordThenTheTools()
+        public void AdminRefusesAWrongPasswordThenShowsTheToolsForTheRightOne()
         {
-            var form = new Admin();
-            var results = new List<string>();
-            form.OnAdminResult += (f, result, obj) =>
+            using (var main = new Main())
             {
-                results.Add(result + ":" + obj);
-                if (result == AdminStepResult.Login)
-                    f.Step = AdminSteps.Tools;
-            };
-            form.Shown += (s, e) =>
-            {
-                Find<TextBox>(form, "txtPassword").Text = "secret";
-                Find<Button>(form, "btnLogin").PerformClick();
-                Find<Button>(form, "btnCloseApplication").PerformClick();
-                Find<Button>(form, "btnClose").PerformClick();
-            };
-            form.ShowDialog();
-            Assert.Equal(new[] { "Login:secret", "ApplicationExit:" }, results);
+                _ = main.Handle;
+                main.Configuration.ClientProtectionPasswordEnabled = true;
+                main.Configuration.ClientPassword = "secret";
+                var seen = new List<object>();
+                // As Ctrl+Alt+F12 opens it.
+                Forms.Answering(admin =>
+                {
+                    Find<TextBox>(admin, "txtPassword").Text = "wrong";
+                    Forms.Press(admin, "btnLogin");
+                    seen.AddRange(new object[] { Find<Label>(admin, "lblMessage").Visible, Find<TextBox>(admin, "txtPassword").Text, Find<Panel>(admin, "pnlTools").Visible });
+                    Find<TextBox>(admin, "txtPassword").Text = "secret";
+                    Forms.Press(admin, "btnLogin");
+                    seen.Add(Find<Panel>(admin, "pnlTools").Visible);
+                    Forms.Press(admin, "btnClose");
+                }, main.OnUnlocked);
+                Assert.Equal(new object[] { true, "", false, true }, seen);
+            }
+        }
+
+        [Fact]
+        public void AnswerSubmitsItselfWhenTheTimeRunsOut()
+        {
+            var form = new Answer { CompetitionType = CompetitionType.Digits, Speeds = new[] { 50 } };
+            form.Configuration.TimeForResponding = 0;
+            // Main shows it with ShowDialog, which returns this result.
+            form.Show();
+            Assert.True(Forms.Until(() => form.DialogResult == DialogResult.OK, 5000));
+            form.Dispose();
         }
     }
 }

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -6,7 +8,11 @@ using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using Zenrilin.Client;
+using Zenrilin.Library.Extensions;
 using Zenrilin.Library.Model;
+using Zenrilin.Library.Network;
+using Zenrilin.Library.Sound;
+using Zenrilin.Library.TextGenerators;
 
 namespace Zenrilin.Tests
 {
@@ -89,6 +95,156 @@ namespace Zenrilin.Tests
                 for (int i = 0; i < 50 && Directory.GetFiles(reports, "77_*.xml").Length < 2; i++)
                     Thread.Sleep(100);
                 Assert.Equal(2, Directory.GetFiles(reports, "77_*.xml").Length);
+            }
+        }
+
+        static void Command(Main main, UserCommandType command, object data)
+        {
+            typeof(Main).GetMethod("User_OnCommand", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { Forms.Property<User>(main, "User"), new UserCommand { Command = command, AdditionalData = data } });
+        }
+
+        /// <summary>
+        /// Main as Program runs it: the language and the sound dialogs in turn, then standing by;
+        /// meanwhile it connects to RemoteHost:RemotePort of its config file (the tests' App.config),
+        /// again 5 s after finding no server, and takes the server's configuration. The server's
+        /// Restart runs the dialogs again.
+        /// </summary>
+        [Fact]
+        public void MainStartsUpConnectsAndRestartsOnTheServersCommand()
+        {
+            var seat = new User(1, null);
+            var server = new Competition(new[] { seat }, new Configuration { Port = 31718, TimeForResponding = 7, RegistrationUsers = { new RegistrationUser { Name = "Anna" } } });
+            var dialogs = new List<string>();
+            using (var main = new Main())
+            {
+                try
+                {
+                    Forms.Answering(dialog => { dialogs.Add(dialog.Name); Forms.Press(dialog, "btnOK"); }, () =>
+                    {
+                        main.Show();
+                        // The first attempt, 5 s after the start, finds no server.
+                        Forms.Until(() => false, 6000);
+                        server.Open();
+                        Assert.True(Forms.Until(() => seat.State == UserStates.StandBy));
+                        Assert.Equal(ApplicationType.Client.GetVersion(), seat.AppVersion);
+                        Assert.Equal(7, main.Configuration.TimeForResponding);
+                        Assert.Equal("Anna", main.Configuration.RegistrationUsers.Single().Name);
+
+                        seat.SendCommand(new UserCommand { Command = UserCommandType.Restart });
+                        Assert.True(Forms.Until(() => dialogs.Count == 4 && seat.State == UserStates.StandBy));
+                    });
+                    Assert.Equal(new[] { "Welcome", "UserConfig", "Welcome", "UserConfig" }, dialogs);
+                }
+                finally
+                {
+                    Forms.Property<User>(main, "User").Socket.Close();
+                    server.Close();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The client program itself, started as the README starts it from a copy whose config
+        /// file names the test's port: the server's ShutDownComputer runs Shutdown.exe (the
+        /// stand-in that stubs/env.sh puts on the PATH records it in its shutdown.log) and ends
+        /// the program.
+        /// </summary>
+        [Fact]
+        public void ShutDownComputerRunsShutdownAndEndsTheProgram()
+        {
+            var bin = AppDomain.CurrentDomain.BaseDirectory;
+            var copy = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            foreach (var file in Directory.GetFiles(bin, "*.dll").Concat(new[] { Path.Combine(bin, "Zenrilin.Client.exe") }))
+                File.Copy(file, Path.Combine(copy, Path.GetFileName(file)));
+            File.WriteAllText(Path.Combine(copy, "Zenrilin.Client.exe.config"), File.ReadAllText(Path.Combine(bin, "Zenrilin.Client.exe.config")).Replace("31421", "31719"));
+            var log = Environment.GetEnvironmentVariable("PATH").Split(':').Where(o => File.Exists(Path.Combine(o, "Shutdown.exe"))).Select(o => Path.Combine(o, "shutdown.log")).First();
+            var requests = File.Exists(log) ? File.ReadAllLines(log).Length : 0;
+            var server = new WinSocket(31719, null);
+            var seat = new User(1, null);
+            server.ConnectionRequest += (sender, socket) => seat.Socket.Accept(socket);
+            server.Listen();
+            var program = Process.Start(new ProcessStartInfo("mono", Path.Combine(copy, "Zenrilin.Client.exe")) { UseShellExecute = false });
+            try
+            {
+                Assert.True(SpinWait.SpinUntil(() => seat.Socket.State == WinSocketStates.Connected, 20000));
+                seat.SendCommand(new UserCommand { Command = UserCommandType.ShutDownComputer });
+                Assert.True(program.WaitForExit(10000));
+                Assert.Equal(requests + 1, File.ReadAllLines(log).Length);
+            }
+            finally
+            {
+                if (!program.HasExited)
+                    program.Kill();
+                seat.Socket.Close();
+                server.Close();
+                Directory.Delete(copy, true);
+            }
+        }
+
+        /// <summary>
+        /// A sent text after the pause before receiving: played with the settings of the sound
+        /// dialog (as the start-up leaves them) while its minute counts down, then received when
+        /// the sound stops.
+        /// </summary>
+        [Fact]
+        public void PlaySoundPausesThenPlaysTheSentText()
+        {
+            using (var main = new Main())
+            {
+                _ = main.Handle;
+                main.Configuration.PauseBeforeReceiving = 1;
+                var sound = new UserConfig();
+                Forms.Answering(dialog => Forms.Press(dialog, "btnOK"), () => sound.ShowDialog());
+                typeof(Main).GetField("userConfig", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, sound);
+                var user = Forms.Property<User>(main, "User");
+                user.SpeedReceiving[CompetitionType.Letters] = new List<int> { 400 };
+                var states = new List<UserStates>();
+                user.OnUserStateChanged += o => { lock (states) states.Add(o.State); };
+
+                Command(main, UserCommandType.PlaySound, new PrepareSoundCommandData { CompetitionType = CompetitionType.Letters, MorseCode = Generator.GenerateMorseData(20, 400, 20, 400, 20, 400)[CompetitionType.Letters][38] });
+
+                Assert.True(Forms.Until(() => user.State == UserStates.Receiving));
+                Assert.InRange(main.StopWatcher.TimeLeft.TotalSeconds, 58, 60);
+                Forms.Property<IMorseGenerator>(main, "Morse").Stop();
+                Assert.True(Forms.Until(() => user.State == UserStates.ReceivingCompleted));
+                Assert.Equal(new List<UserStates> { UserStates.PauseBeforeReceiving, UserStates.Receiving, UserStates.ReceivingCompleted }, states);
+            }
+        }
+
+        /// <summary>
+        /// The scores of real reports: unofficial first (the global view), then final (with the
+        /// detail view) until the countdown of the preview time ends them.
+        /// </summary>
+        [Fact]
+        public void ScoresShowUnofficialThenFinalResults()
+        {
+            using (var main = new Main())
+            {
+                _ = main.Handle;
+                main.Configuration.TimeForPreviewResults = 0;
+                var reports = new List<CompetitionReport> { ReportTests.Answered("Anna", UserCategories.JuniorFemales), ReportTests.Answered("Jan", UserCategories.Males) };
+                reports[1].UserId = 5;
+
+                Command(main, UserCommandType.ShowScores, reports);
+                var scores = Forms.Field<Scores>(main, "scoresForm");
+                var global = Forms.Field<ListView>(scores, "lvGlobalResults");
+                var details = Forms.Field<RadioButton>(scores, "rbDetailsResults");
+                // Each competitor's best Letters answer by points: Anna's at 20, without errors.
+                Assert.Equal(new[] { "Anna", "20", "0" }, global.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(1).Take(3).Select(o => o.Text));
+                Assert.Equal(2, global.Items.Count);
+                Assert.False(details.Visible);
+
+                Command(main, UserCommandType.ShowFinalyScores, reports);
+                Assert.Same(scores, Forms.Field<Scores>(main, "scoresForm"));
+                details.Checked = true;
+                Forms.Field<RadioButton>(scores, "rbBestSpeed2").Checked = true;
+                var blocks = Forms.Field<ListView>(scores, "lvDetailsResults").Items.Cast<ListViewItem>().ToList();
+                Assert.Equal("6", blocks.Last().SubItems[4].Text);
+                Assert.Equal("_____", blocks[1].SubItems[3].Text);
+
+                // The countdown closes the scores; the station has seen them.
+                Assert.True(Forms.Until(() => scores.IsDisposed));
+                Assert.Equal(UserStates.OfficialScoresCompleted, Forms.Property<User>(main, "User").State);
             }
         }
     }

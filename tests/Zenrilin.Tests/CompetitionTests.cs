@@ -15,7 +15,7 @@ namespace Zenrilin.Tests
         /// each playback, an answer with one wrong character in its first block, and the end of
         /// the final scores; it stands for the client's Main, which does this through its forms.
         /// </summary>
-        static User Station(List<CompetitionReport> finalScores, ManualResetEventSlim complete, List<UserCommandType> commands, List<CompetitionType> types)
+        internal static User Station(List<CompetitionReport> finalScores, ManualResetEventSlim complete, List<UserCommandType> commands, List<CompetitionType> types)
         {
             var client = new User();
             Action<UserStates> send = state => client.SendCommand(new UserCommand { Command = UserCommandType.StatusResult, AdditionalData = state });

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
@@ -10,26 +9,10 @@ namespace Zenrilin.Tests
     public class ConfigurationTests
     {
         /// <summary>
-        /// Under dotnet test the host's StartupPath is the SDK's TestHostNetFramework folder, so a
-        /// config.xml found there is put back afterwards.
+        /// Under dotnet test the host's StartupPath is the SDK's TestHostNetFramework folder
+        /// (NoConfigXml puts back what config.xml held there).
         /// </summary>
         static readonly string ConfigPath = Path.Combine(Application.StartupPath, "config.xml");
-
-        static void WithConfigFile(Action test)
-        {
-            var old = File.Exists(ConfigPath) ? File.ReadAllText(ConfigPath) : null;
-            try
-            {
-                test();
-            }
-            finally
-            {
-                if (old == null)
-                    File.Delete(ConfigPath);
-                else
-                    File.WriteAllText(ConfigPath, old);
-            }
-        }
 
         [Fact]
         public void SettingsAreSavedToConfigXmlAndLoadedBack()
@@ -51,45 +34,39 @@ namespace Zenrilin.Tests
                     }
                 }
             };
-            WithConfigFile(() =>
-            {
-                saved.Save("Main");
-                Assert.True(File.Exists(ConfigPath), ConfigPath);
-                var loaded = new Configuration();
-                loaded.Load("Main");
+            saved.Save("Main");
+            Assert.True(File.Exists(ConfigPath), ConfigPath);
+            var loaded = new Configuration();
+            loaded.Load("Main");
 
-                Assert.True(loaded.IsLoaded);
-                Assert.Equal(new object[] { 800, 600, 10, 20, true }, new object[] { loaded.Width, loaded.Height, loaded.PositionX, loaded.PositionY, loaded.FullScreen });
-                Assert.True(loaded.ClientProtectionPasswordEnabled);
-                Assert.Equal("secret", loaded.ClientPassword);
-                Assert.Equal(5, loaded.NumberClients);
-                Assert.Equal(31650, loaded.Port);
-                Assert.Equal(new[] { "lo" }, loaded.NetworkInterfaces);
-                Assert.Equal(new[] { 10, 20, 5 }, new[] { loaded.PauseBeforeReceiving, loaded.TimeForResponding, loaded.TimeForPreviewResults });
-                Assert.Equal(ReportTypes.FinalReport, loaded.ReportType);
-                Assert.True(loaded.DebugMode);
-                Assert.Equal(GeneratorVersion.Version3, loaded.GeneratorVersion);
-                var user = Assert.Single(loaded.RegistrationUsers);
-                Assert.Equal(new object[] { 7, "SP1ABC", "Anna", "pl", "POL", 3, "C - Junior Females" },
-                    new object[] { user.Id, user.Call, user.Name, user.Country.RegionId, user.Country.Code, user.Category.CategoryId, user.Category.Title });
-            });
+            Assert.True(loaded.IsLoaded);
+            Assert.Equal(new object[] { 800, 600, 10, 20, true }, new object[] { loaded.Width, loaded.Height, loaded.PositionX, loaded.PositionY, loaded.FullScreen });
+            Assert.True(loaded.ClientProtectionPasswordEnabled);
+            Assert.Equal("secret", loaded.ClientPassword);
+            Assert.Equal(5, loaded.NumberClients);
+            Assert.Equal(31650, loaded.Port);
+            Assert.Equal(new[] { "lo" }, loaded.NetworkInterfaces);
+            Assert.Equal(new[] { 10, 20, 5 }, new[] { loaded.PauseBeforeReceiving, loaded.TimeForResponding, loaded.TimeForPreviewResults });
+            Assert.Equal(ReportTypes.FinalReport, loaded.ReportType);
+            Assert.True(loaded.DebugMode);
+            Assert.Equal(GeneratorVersion.Version3, loaded.GeneratorVersion);
+            var user = Assert.Single(loaded.RegistrationUsers);
+            Assert.Equal(new object[] { 7, "SP1ABC", "Anna", "pl", "POL", 3, "C - Junior Females" },
+                new object[] { user.Id, user.Call, user.Name, user.Country.RegionId, user.Country.Code, user.Category.CategoryId, user.Category.Title });
         }
 
         [Fact]
         public void MissingSettingsLoadAsDefaults()
         {
-            WithConfigFile(() =>
-            {
-                File.WriteAllText(ConfigPath, "<Configuration />");
-                var loaded = new Configuration { GeneratorVersion = GeneratorVersion.Version1, PauseBeforeReceiving = 1 };
-                loaded.Load("Main");
-                Assert.True(loaded.IsLoaded);
-                Assert.Equal(GeneratorVersion.Version2, loaded.GeneratorVersion);
-                Assert.Equal(60, loaded.PauseBeforeReceiving);
-                Assert.Null(loaded.Port);
-                Assert.Empty(loaded.NetworkInterfaces);
-                Assert.Empty(loaded.RegistrationUsers);
-            });
+            File.WriteAllText(ConfigPath, "<Configuration />");
+            var loaded = new Configuration { GeneratorVersion = GeneratorVersion.Version1, PauseBeforeReceiving = 1 };
+            loaded.Load("Main");
+            Assert.True(loaded.IsLoaded);
+            Assert.Equal(GeneratorVersion.Version2, loaded.GeneratorVersion);
+            Assert.Equal(60, loaded.PauseBeforeReceiving);
+            Assert.Null(loaded.Port);
+            Assert.Empty(loaded.NetworkInterfaces);
+            Assert.Empty(loaded.RegistrationUsers);
         }
     }
 }

@@ -9,25 +9,11 @@ namespace Zenrilin.Tests
     /// <summary>
     /// The server's Configuration dialog (S4), shown modally as Main shows it. Needs a display:
     /// run under Xvfb (xvfb-run -a dotnet test). The dialog saves config.xml beside the test
-    /// host, so each test puts back what was there.
+    /// host (NoConfigXml puts back what was there).
     /// </summary>
-    public class ServerConfigurationTests : IDisposable
+    public class ServerConfigurationTests
     {
         private readonly string configPath = Path.Combine(Application.StartupPath, "config.xml");
-        private readonly string configBefore;
-
-        public ServerConfigurationTests()
-        {
-            configBefore = File.Exists(configPath) ? File.ReadAllText(configPath) : null;
-        }
-
-        public void Dispose()
-        {
-            if (configBefore == null)
-                File.Delete(configPath);
-            else
-                File.WriteAllText(configPath, configBefore);
-        }
 
         private static T Field<T>(object form, string name)
         {
@@ -78,21 +64,13 @@ namespace Zenrilin.Tests
         public void DebugModeSavedInConfigXmlReachesTheCompetitionAtStart()
         {
             File.WriteAllText(configPath, "<Configuration><DebugMode>true</DebugMode></Configuration>");
-            var main = new Server.Main();
-            var shared = main.Configuration;
-            main.Configuration = new Library.Model.Configuration();
-            try
+            using (var main = new Server.Main())
             {
                 // The form's load as Show runs it: config.xml is read, then Main_Load builds the
                 // Competition.
                 typeof(Form).GetMethod("OnLoad", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { EventArgs.Empty });
                 var competition = (Library.Model.Competition)typeof(Server.Main).GetProperty("Competition", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
                 Assert.True(competition.IsDebug);
-            }
-            finally
-            {
-                main.Configuration = shared;
-                main.Dispose();
             }
         }
     }
