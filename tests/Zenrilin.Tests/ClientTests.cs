@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -7,32 +8,19 @@ using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using Zenrilin.Client;
+using Zenrilin.Library.Extensions;
 using Zenrilin.Library.Model;
+using Zenrilin.Library.Network;
+using Zenrilin.Library.Sound;
+using Zenrilin.Library.TextGenerators;
 
 namespace Zenrilin.Tests
 {
     /// <summary>
     /// The client's forms as Main opens them; they need a display (Xvfb).
     /// </summary>
-    public class ClientTests : IDisposable
+    public class ClientTests
     {
-        private readonly string configPath = Path.Combine(Application.StartupPath, "config.xml");
-        private readonly string configBefore;
-
-        public ClientTests()
-        {
-            configBefore = File.Exists(configPath) ? File.ReadAllText(configPath) : null;
-            File.Delete(configPath);
-        }
-
-        public void Dispose()
-        {
-            if (configBefore == null)
-                File.Delete(configPath);
-            else
-                File.WriteAllText(configPath, configBefore);
-        }
-
         [Fact]
         public void SpeedSelectorTakesAtMostTenSpeeds()
         {
@@ -109,6 +97,156 @@ namespace Zenrilin.Tests
                 Assert.Equal(2, Directory.GetFiles(reports, "77_*.xml").Length);
             }
         }
+
+        static void Command(Main main, UserCommandType command, object data)
+        {
+            typeof(Main).GetMethod("User_OnCommand", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { Forms.Property<User>(main, "User"), new UserCommand { Command = command, AdditionalData = data } });
+        }
+
+        /// <summary>
+        /// Main as Program runs it: the language and the sound dialogs in turn, then standing by;
+        /// meanwhile it connects to RemoteHost:RemotePort of its config file (the tests' App.config),
+        /// again 5 s after finding no server, and takes the server's configuration. The server's
+        /// Restart runs the dialogs again.
+        /// </summary>
+        [Fact]
+        public void MainStartsUpConnectsAndRestartsOnTheServersCommand()
+        {
+            var seat = new User(1, null);
+            var server = new Competition(new[] { seat }, new Configuration { Port = 31718, TimeForResponding = 7, RegistrationUsers = { new RegistrationUser { Name = "Anna" } } });
+            var dialogs = new List<string>();
+            using (var main = new Main())
+            {
+                try
+                {
+                    Forms.Answering(dialog => { dialogs.Add(dialog.Name); Forms.Press(dialog, "btnOK"); }, () =>
+                    {
+                        main.Show();
+                        // The first attempt, 5 s after the start, finds no server.
+                        Forms.Until(() => false, 6000);
+                        server.Open();
+                        Assert.True(Forms.Until(() => seat.State == UserStates.StandBy));
+                        Assert.Equal(ApplicationType.Client.GetVersion(), seat.AppVersion);
+                        Assert.Equal(7, main.Configuration.TimeForResponding);
+                        Assert.Equal("Anna", main.Configuration.RegistrationUsers.Single().Name);
+
+                        seat.SendCommand(new UserCommand { Command = UserCommandType.Restart });
+                        Assert.True(Forms.Until(() => dialogs.Count == 4 && seat.State == UserStates.StandBy));
+                    });
+                    Assert.Equal(new[] { "Welcome", "UserConfig", "Welcome", "UserConfig" }, dialogs);
+                }
+                finally
+                {
+                    Forms.Property<User>(main, "User").Socket.Close();
+                    server.Close();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The client program itself, started as the README starts it from a copy whose config
+        /// file names the test's port: the server's ShutDownComputer runs Shutdown.exe (the
+        /// stand-in that stubs/env.sh puts on the PATH records it in its shutdown.log) and ends
+        /// the program.
+        /// </summary>
+        [Fact]
+        public void ShutDownComputerRunsShutdownAndEndsTheProgram()
+        {
+            var bin = AppDomain.CurrentDomain.BaseDirectory;
+            var copy = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            foreach (var file in Directory.GetFiles(bin, "*.dll").Concat(new[] { Path.Combine(bin, "Zenrilin.Client.exe") }))
+                File.Copy(file, Path.Combine(copy, Path.GetFileName(file)));
+            File.WriteAllText(Path.Combine(copy, "Zenrilin.Client.exe.config"), File.ReadAllText(Path.Combine(bin, "Zenrilin.Client.exe.config")).Replace("31421", "31719"));
+            var log = Environment.GetEnvironmentVariable("PATH").Split(':').Where(o => File.Exists(Path.Combine(o, "Shutdown.exe"))).Select(o => Path.Combine(o, "shutdown.log")).First();
+            var requests = File.Exists(log) ? File.ReadAllLines(log).Length : 0;
+            var server = new WinSocket(31719, null);
+            var seat = new User(1, null);
+            server.ConnectionRequest += (sender, socket) => seat.Socket.Accept(socket);
+            server.Listen();
+            var program = Process.Start(new ProcessStartInfo("mono", Path.Combine(copy, "Zenrilin.Client.exe")) { UseShellExecute = false });
+            try
+            {
+                Assert.True(SpinWait.SpinUntil(() => seat.Socket.State == WinSocketStates.Connected, 20000));
+                seat.SendCommand(new UserCommand { Command = UserCommandType.ShutDownComputer });
+                Assert.True(program.WaitForExit(10000));
+                Assert.Equal(requests + 1, File.ReadAllLines(log).Length);
+            }
+            finally
+            {
+                if (!program.HasExited)
+                    program.Kill();
+                seat.Socket.Close();
+                server.Close();
+                Directory.Delete(copy, true);
+            }
+        }
+
+        /// <summary>
+        /// A sent text after the pause before receiving: played with the settings of the sound
+        /// dialog (as the start-up leaves them) while its minute counts down, then received when
+        /// the sound stops.
+        /// </summary>
+        [Fact]
+        public void PlaySoundPausesThenPlaysTheSentText()
+        {
+            using (var main = new Main())
+            {
+                _ = main.Handle;
+                main.Configuration.PauseBeforeReceiving = 1;
+                var sound = new UserConfig();
+                Forms.Answering(dialog => Forms.Press(dialog, "btnOK"), () => sound.ShowDialog());
+                typeof(Main).GetField("userConfig", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, sound);
+                var user = Forms.Property<User>(main, "User");
+                user.SpeedReceiving[CompetitionType.Letters] = new List<int> { 400 };
+                var states = new List<UserStates>();
+                user.OnUserStateChanged += o => { lock (states) states.Add(o.State); };
+
+                Command(main, UserCommandType.PlaySound, new PrepareSoundCommandData { CompetitionType = CompetitionType.Letters, MorseCode = Generator.GenerateMorseData(20, 400, 20, 400, 20, 400)[CompetitionType.Letters][38] });
+
+                Assert.True(Forms.Until(() => user.State == UserStates.Receiving));
+                Assert.InRange(main.StopWatcher.TimeLeft.TotalSeconds, 58, 60);
+                Forms.Property<IMorseGenerator>(main, "Morse").Stop();
+                Assert.True(Forms.Until(() => user.State == UserStates.ReceivingCompleted));
+                Assert.Equal(new List<UserStates> { UserStates.PauseBeforeReceiving, UserStates.Receiving, UserStates.ReceivingCompleted }, states);
+            }
+        }
+
+        /// <summary>
+        /// The scores of real reports: unofficial first (the global view), then final (with the
+        /// detail view) until the countdown of the preview time ends them.
+        /// </summary>
+        [Fact]
+        public void ScoresShowUnofficialThenFinalResults()
+        {
+            using (var main = new Main())
+            {
+                _ = main.Handle;
+                main.Configuration.TimeForPreviewResults = 0;
+                var reports = new List<CompetitionReport> { ReportTests.Answered("Anna", UserCategories.JuniorFemales), ReportTests.Answered("Jan", UserCategories.Males) };
+                reports[1].UserId = 5;
+
+                Command(main, UserCommandType.ShowScores, reports);
+                var scores = Forms.Field<Scores>(main, "scoresForm");
+                var global = Forms.Field<ListView>(scores, "lvGlobalResults");
+                var details = Forms.Field<RadioButton>(scores, "rbDetailsResults");
+                // Each competitor's best Letters answer by points: Anna's at 20, without errors.
+                Assert.Equal(new[] { "Anna", "20", "0" }, global.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(1).Take(3).Select(o => o.Text));
+                Assert.Equal(2, global.Items.Count);
+                Assert.False(details.Visible);
+
+                Command(main, UserCommandType.ShowFinalyScores, reports);
+                Assert.Same(scores, Forms.Field<Scores>(main, "scoresForm"));
+                details.Checked = true;
+                Forms.Field<RadioButton>(scores, "rbBestSpeed2").Checked = true;
+                var blocks = Forms.Field<ListView>(scores, "lvDetailsResults").Items.Cast<ListViewItem>().ToList();
+                Assert.Equal("6", blocks.Last().SubItems[4].Text);
+                Assert.Equal("_____", blocks[1].SubItems[3].Text);
+
+                // The countdown closes the scores; the station has seen them.
+                Assert.True(Forms.Until(() => scores.IsDisposed));
+                Assert.Equal(UserStates.OfficialScoresCompleted, Forms.Property<User>(main, "User").State);
+            }
+        }
     
         /// <summary>
         /// Training in debug mode: the cheat request goes to Main's own competition, which answers
@@ -117,9 +255,8 @@ namespace Zenrilin.Tests
         [Fact]
         public void TrainingInDebugModeFillsTheGridWithTheSentText()
         {
-            const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
             var mode = typeof(Main).Assembly.GetType("Zenrilin.Client.Program").GetField("applicationMode", BindingFlags.NonPublic | BindingFlags.Static);
-            File.WriteAllText(configPath, "<Configuration><Port>31720</Port><DebugMode>true</DebugMode></Configuration>");
+            File.WriteAllText(Path.Combine(Application.StartupPath, "config.xml"), "<Configuration><Port>31720</Port><DebugMode>true</DebugMode></Configuration>");
             mode.SetValue(null, ApplicationMode.Personal);
             var station = new User();
             string[] sent = null;
@@ -155,8 +292,8 @@ namespace Zenrilin.Tests
                 {
                     station.Socket.Connect("127.0.0.1", 31720);
                     Assert.True(answered.Wait(20000));
-                    typeof(Main).GetField("answerForm", flags).SetValue(main, answer);
-                    typeof(Main).GetMethod("CheatWriteMorseData", flags).Invoke(main, new object[] { cheat });
+                    typeof(Main).GetField("answerForm", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, answer);
+                    typeof(Main).GetMethod("CheatWriteMorseData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { cheat });
 
                     Assert.Equal(sent, answer.DataAnswer.Single().Data);
                 }
@@ -175,27 +312,20 @@ namespace Zenrilin.Tests
         [Fact]
         public void AdminToolsWithThePasswordOffShowTheLockAsItIs()
         {
+            var hookField = typeof(Main).GetField("_hook", BindingFlags.NonPublic | BindingFlags.Static);
+            // One hook a process: as at the program's start, the last test's Main has none running.
+            ((GlobalKeyboardHook)hookField.GetValue(null))?.Stop();
             using (var main = new Main())
             {
-                var hook = (GlobalKeyboardHook)typeof(Main).GetField("_hook", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                _ = main.Handle;
                 bool? shown = null;
-                EventHandler idle = null;
-                idle = (s, e) =>
+                Forms.Answering(admin =>
                 {
-                    var admin = Application.OpenForms.OfType<Admin>().FirstOrDefault();
-                    if (admin == null)
-                        return;
-                    Application.Idle -= idle;
-                    shown = ((CheckBox)admin.Controls.Find("chkSystemLock", true).Single()).Checked;
-                    ((Button)admin.Controls.Find("btnClose", true).Single()).PerformClick();
-                };
-                Application.Idle += idle;
-                // OnUnlocked goes through Invoke, which needs the window.
-                var handle = main.Handle;
+                    shown = Forms.Field<CheckBox>(admin, "chkSystemLock").Checked;
+                    Forms.Press(admin, "btnClose");
+                }, main.OnUnlocked);
 
-                main.OnUnlocked();
-
-                Assert.True(hook.IsSystemLock);
+                Assert.True(((GlobalKeyboardHook)hookField.GetValue(null)).IsSystemLock);
                 Assert.Equal(true, shown);
             }
         }
