@@ -35,8 +35,10 @@ namespace Zenrilin.Library.Controls
         {
             var subItem = e.SubItem as EXImageListViewSubItem;
             var selected = e.Item.Selected;
-            var backColor = selected ? SystemColors.Highlight : subItem != null && subItem.HasColors ? subItem.BackColor : e.Item.BackColor;
-            var foreColor = selected ? SystemColors.HighlightText : subItem != null && subItem.HasColors ? subItem.ForeColor : e.Item.ForeColor;
+            // A row that does not use its style for its cells draws each cell in its own colours and font.
+            var own = !e.Item.UseItemStyleForSubItems;
+            var backColor = selected ? SystemColors.Highlight : own ? e.SubItem.BackColor : e.Item.BackColor;
+            var foreColor = selected ? SystemColors.HighlightText : own ? e.SubItem.ForeColor : e.Item.ForeColor;
             using (var brush = new SolidBrush(backColor))
                 e.Graphics.FillRectangle(brush, e.Bounds);
 
@@ -49,7 +51,7 @@ namespace Zenrilin.Library.Controls
             }
 
             var textBounds = new Rectangle(left, e.Bounds.Top, e.Bounds.Right - left, e.Bounds.Height);
-            TextRenderer.DrawText(e.Graphics, e.SubItem.Text, e.Item.Font, textBounds, foreColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
+            TextRenderer.DrawText(e.Graphics, e.SubItem.Text, own ? e.SubItem.Font : e.Item.Font, textBounds, foreColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
         }
     }
 
@@ -85,11 +87,8 @@ namespace Zenrilin.Library.Controls
         {
             ForeColor = foreColor;
             BackColor = backColor;
-            HasColors = true;
         }
 
         public Image MyImage { get; set; }
-
-        internal bool HasColors { get; private set; }
     }
 }
