@@ -25,6 +25,8 @@ namespace Zenrilin.Tests
                 try
                 {
                     sound.Generate();
+                    // The prefix's time, by which Competition delays each station, ends where the text starts.
+                    Assert.InRange(sound.WavePointer.TextStart / 32.0, morse.PrefixMilliseconds - 1, morse.PrefixMilliseconds + 1);
                     var suffixUnits = MorsUnitLengths.PauseBetweenChar + MorsUnitLengths.PauseBetweenWord + "+".CalculateUnitCount();
                     var textSeconds = (sound.WavePointer.Length - sound.WavePointer.TextStart) / 32000.0 - suffixUnits * 60.0 / morse.Tempo;
                     Assert.InRange(textSeconds, 59.999, 60.001);

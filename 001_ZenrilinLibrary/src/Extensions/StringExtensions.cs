@@ -34,13 +34,15 @@ namespace Zenrilin.Library.Extensions
 
         /// <summary>
         /// Length of the text in units: the characters, the pause between characters and the
-        /// pause between words.
+        /// pause between words; a trailing space counts as the word pause the generator plays
+        /// after it (the prefix's, before the text).
         /// </summary>
         public static int CalculateUnitCount(this string text)
         {
             var words = text.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             var units = words.Sum(o => o.ToUpperInvariant().Where(c => Alphabet.ContainsKey(c)).Sum(c => Alphabet[c].Item2));
-            return Math.Max(0, units + (words.Length - 1) * MorsUnitLengths.PauseBetweenWord - MorsUnitLengths.PauseBetweenChar);
+            return Math.Max(0, units + (words.Length - 1) * MorsUnitLengths.PauseBetweenWord - MorsUnitLengths.PauseBetweenChar)
+                + (text.EndsWith(" ") ? MorsUnitLengths.PauseBetweenChar + MorsUnitLengths.PauseBetweenWord : 0);
         }
 
         public static string GetLabel(this Enum value)
