@@ -39,5 +39,20 @@ namespace Zenrilin.Tests
                 }
             }
         }
+
+        [Fact]
+        public void GroupStartedAgainGivesItsCharactersBack()
+        {
+            // Only 3, 4, 5, 6 and 7 make 72 units, so the first group starts again many times; the
+            // characters it threw away must not lock: every digit stays within 40 / 10 + 1.
+            for (int i = 0; i < 5; i++)
+            {
+                var generator = new CodeGenerator(40, CompetitionType.Digits);
+                generator.Groups[0] = new GroupItem(72, 0);
+                generator.Generate();
+                Assert.Equal("34567", string.Concat(generator.Groups[0].Chars.OrderBy(o => o)));
+                Assert.InRange(generator.Stats.Values.Max(), 4, 5);
+            }
+        }
     }
 }

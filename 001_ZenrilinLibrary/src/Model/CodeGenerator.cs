@@ -140,13 +140,16 @@ namespace Zenrilin.Library.Model
         {
             foreach (var item in Groups)
             {
+                var restarted = false;
                 for (int j = 0; j < 5; j++)
                 {
                     char c;
                     RandEntity randEntity;
                     var tries = 0;
                     // Past 1000 tries a locked character may be taken again; past 2000 the group
-                    // starts again, as its first characters leave no room for a balanced group.
+                    // starts again, as its first characters leave no room for a balanced group,
+                    // and gives its characters back. From its second start on, its first character
+                    // may be a locked one: the unlocked ones may make no balanced group at all.
                     while (true)
                     {
                         c = _chars[_random.Next(_chars.Length)];
@@ -156,9 +159,13 @@ namespace Zenrilin.Library.Model
                             break;
                         if (++tries > 2000)
                         {
+                            foreach (var thrown in item.Chars.Where(o => o != '\0'))
+                                _randEntities.Single(o => o.Char == thrown).Decrease();
                             item.Clear();
                             j = 0;
-                            tries = 0;
+                            if (!restarted)
+                                tries = 0;
+                            restarted = true;
                         }
                     }
 

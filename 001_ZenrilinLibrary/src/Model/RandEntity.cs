@@ -48,6 +48,15 @@ namespace Zenrilin.Library.Model
             }
         }
 
+        public void Decrease()
+        {
+            _count--;
+            if (_count < _max)
+            {
+                _locked = false;
+            }
+        }
+
         #endregion Public Methods
 
     }
