@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Zenrilin.Library.Extensions;
 using Zenrilin.Library.Model;
@@ -137,13 +138,13 @@ namespace Zenrilin.Library
         }
 
         /// <summary>
-        /// One space parts the blocks (each padded to 7 in the split layout), so an empty answer
-        /// block keeps its column.
+        /// One space parts the blocks (each padded to at least 7 in the split layout), so an empty
+        /// answer block keeps its column and a longer block its own cell.
         /// </summary>
         private static List<string> Blocks(string data, bool padded)
         {
             var text = data ?? string.Empty;
-            return padded ? Enumerable.Range(0, (text.Length + 1) / 8).Select(i => text.Substring(i * 8, 7)).ToList() : text.Split(' ').ToList();
+            return padded ? Regex.Matches(text, @"(.{7}\S*) ?").Cast<Match>().Select(o => o.Groups[1].Value).ToList() : text.Split(' ').ToList();
         }
 
         private static string Line(List<string> blocks, int index)

@@ -20,10 +20,11 @@ namespace Zenrilin.Tests
         static readonly Dictionary<CompetitionType, List<MorseData>> Sent = Generator.GenerateMorseData(20, 400, 20, 400, 20, 400);
 
         /// <summary>
-        /// A Letters answer at speeds 20 (exact) and 100 (block 2 left empty, block 3 ends wrong),
+        /// A Letters answer at speeds 20 (exact) and 100 (block 2 left empty, block 3 ends wrong;
+        /// overlong: block 6 misses its first letter and has three more, a map of 8),
         /// checked as Competition does on ResponseResult.
         /// </summary>
-        public static CompetitionReport Answered(string name, UserCategories category, int extraErrors = 0)
+        public static CompetitionReport Answered(string name, UserCategories category, int extraErrors = 0, bool overlong = false)
         {
             var user = new User { Name = name, Category = category, Country = new Country { RegionId = "pl", Title = "Poland", Code = "POL" } };
             var answer100 = Sent[CompetitionType.Letters][8].Data.ToArray();
@@ -31,6 +32,8 @@ namespace Zenrilin.Tests
             answer100[2] = answer100[2].Substring(0, 4) + "0";
             for (int i = 0; i < extraErrors; i++)
                 answer100[3 + i] = "";
+            if (overlong)
+                answer100[5] = answer100[5].Substring(1) + "000";
             var answer = new List<MorseData>
             {
                 new MorseData(20, Sent[CompetitionType.Letters][0].Data, CompetitionType.Letters),
@@ -98,16 +101,18 @@ namespace Zenrilin.Tests
         [InlineData(ReportTypes.IndividualReport, 1)]
         public void IndividualReportIsLaidOutIntoPages(ReportTypes type, int pageCount)
         {
-            var report = Answered("Anna", UserCategories.JuniorFemales);
+            var report = Answered("Anna", UserCategories.JuniorFemales, overlong: true);
             var pages = Report.CreatePages(new List<CompetitionReport> { report }, null, ApplicationType.Server, type);
             Assert.Equal(pageCount, pages.Count);
             Assert.Contains("Anna", pages[0][1]);
 
-            // The first line of blocks at speed 100: a skipped answer block keeps its column.
-            var answer = report.GroupItems[CompetitionType.Letters][1].ResponseData.Data;
+            // The first line of blocks at speed 100: a skipped answer block keeps its column, and
+            // an 8-character map its own cell.
+            var item = report.GroupItems[CompetitionType.Letters][1];
             var lines = pages.SelectMany(o => o).ToList();
             var at = lines.FindIndex(o => o.Contains("speed 100"));
-            Assert.Equal("  " + string.Join(" ", answer.Take(14).Select(o => o.PadRight(7))), lines[at + 2]);
+            Assert.Equal("  " + string.Join(" ", item.ResponseData.Data.Take(14).Select(o => o.PadRight(7))), lines[at + 2]);
+            Assert.Equal("  " + string.Join(" ", item.Blocks.Take(14).Select(o => o.MapDifferences.PadRight(7))), lines[at + 3]);
 
             using (var document = Report.CreateDocument(new List<CompetitionReport> { report }, null, ApplicationType.Server, type))
             {
