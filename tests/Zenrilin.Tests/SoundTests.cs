@@ -27,9 +27,6 @@ namespace Zenrilin.Tests
                     sound.Generate();
                     // The prefix's time, by which Competition delays each station, ends where the text starts.
                     Assert.InRange(sound.WavePointer.TextStart / 32.0, morse.PrefixMilliseconds - 1, morse.PrefixMilliseconds + 1);
-                    var suffixUnits = MorsUnitLengths.PauseBetweenChar + MorsUnitLengths.PauseBetweenWord + "+".CalculateUnitCount();
-                    var textSeconds = (sound.WavePointer.Length - sound.WavePointer.TextStart) / 32000.0 - suffixUnits * 60.0 / morse.Tempo;
-                    Assert.InRange(textSeconds, 59.999, 60.001);
 
                     sound.SaveToFile(path);
                     var wav = File.ReadAllBytes(path);
@@ -39,8 +36,11 @@ namespace Zenrilin.Tests
                     // PCM, mono, 16000 Hz, 32000 bytes a second, 16 bits.
                     Assert.Equal(new[] { 1, 1, 16000, 32000, 16 }, new[] { BitConverter.ToInt16(wav, 20), BitConverter.ToInt16(wav, 22), BitConverter.ToInt32(wav, 24), BitConverter.ToInt32(wav, 28), BitConverter.ToInt16(wav, 34) });
                     var data = Encoding.ASCII.GetString(wav).IndexOf("data", 36, StringComparison.Ordinal);
-                    Assert.Equal(sound.WavePointer.Length, BitConverter.ToInt32(wav, data + 4));
-                    Assert.Equal(wav.Length, data + 8 + sound.WavePointer.Length);
+                    var length = BitConverter.ToInt32(wav, data + 4);
+                    Assert.Equal(wav.Length, data + 8 + length);
+                    var suffixUnits = MorsUnitLengths.PauseBetweenChar + MorsUnitLengths.PauseBetweenWord + "+".CalculateUnitCount();
+                    var textSeconds = (length - sound.WavePointer.TextStart) / 32000.0 - suffixUnits * 60.0 / morse.Tempo;
+                    Assert.InRange(textSeconds, 59.999, 60.001);
                 }
                 finally
                 {
@@ -71,7 +71,7 @@ namespace Zenrilin.Tests
             morse.Dispose();
 
             // Stereo 16-bit at 16000 Hz: 64 bytes a millisecond. The text is read a little ahead.
-            var textMilliseconds = (morse.WavePointer.Length - morse.WavePointer.TextStart) / 64;
+            var textMilliseconds = 60000;
             Assert.InRange(started, morse.WavePointer.TextStart / 64 - 500, morse.WavePointer.TextStart / 64 + 100);
             Assert.InRange(clock.ElapsedMilliseconds - started, textMilliseconds - 100, textMilliseconds + 1000);
             Assert.Equal(MorseState.Stopped, morse.State);

@@ -72,7 +72,7 @@ namespace Zenrilin.Library.Sound
                 for (int c = 0; c < channels; c++)
                     BitConverter.GetBytes(samples[i]).CopyTo(buffer, (i * channels + c) * 2);
 
-            WavePointer = new WavePointer { TextStart = (long)textStart * 2 * channels, Length = buffer.Length };
+            WavePointer = new WavePointer { TextStart = (long)textStart * 2 * channels };
         }
 
         public void Play()
