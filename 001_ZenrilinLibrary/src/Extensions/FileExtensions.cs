@@ -7,14 +7,14 @@ namespace Zenrilin.Library.Extensions
     public static class FileExtensions
     {
         /// <summary>
-        /// Tries the access on the given file in the folder: true when it can be written there.
+        /// Opens the given file in the folder for writing: true when it can be written there.
         /// </summary>
         public static bool HasWriteAccessToFolder(string path, FileIOPermissionAccess access)
         {
             try
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(path));
-                using (File.Open(path, FileMode.OpenOrCreate, (access & FileIOPermissionAccess.Write) != 0 ? FileAccess.ReadWrite : FileAccess.Read))
+                using (File.Open(path, FileMode.OpenOrCreate, FileAccess.ReadWrite))
                 {
                 }
                 File.Delete(path);
