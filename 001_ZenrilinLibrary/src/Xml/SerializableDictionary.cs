@@ -11,7 +11,6 @@ namespace Zenrilin.Library.Xml
     /// A Dictionary that the XmlSerializer writes and reads as item/key/value elements.
     /// </summary>
     [Serializable]
-    [XmlRoot("Dictionary")]
     public class SerializableDictionary<TKey, TValue> : Dictionary<TKey, TValue>, IXmlSerializable
     {
         public SerializableDictionary()
