@@ -1,10 +1,9 @@
 /*
  * Stand-in for Windows' winmm.dll (built as libwinmm.so, which Mono loads for
- * DllImport("winmm.dll")): the waveOut calls NAudio 1.10's WaveOutEvent and WaveOut make. There
- * is no sound card: each buffer written is held for its own length in real time (bytes /
- * nAvgBytesPerSec), one after the other, then marked WHDR_DONE and handed back as a sound card
- * would: CALLBACK_FUNCTION calls the callback with WOM_DONE, CALLBACK_EVENT sets the event (a
- * window callback gets no message).
+ * DllImport("winmm.dll")): the waveOut calls NAudio 1.10's WaveOutEvent makes as the program
+ * plays. There is no sound card: each buffer written is held for its own length in real time
+ * (bytes / nAvgBytesPerSec), one after the other, then marked WHDR_DONE and handed back as a sound
+ * card would: CALLBACK_EVENT sets the event (other callbacks get nothing).
  * NAudio's event is a Mono EventWaitHandle, not a Win32 event: it is set through Mono's own
  * System.Threading.NativeEventCalls.SetEvent_internal, reached with the embedding API the mono
  * executable exports (without it NAudio still polls the buffers every DesiredLatency).
@@ -26,9 +25,7 @@
 #define WHDR_INQUEUE 0x10
 
 #define CALLBACK_TYPEMASK 0x70000
-#define CALLBACK_FUNCTION 0x30000
 #define CALLBACK_EVENT 0x50000
-#define WOM_DONE 0x3BD
 
 typedef struct wavehdr
 {
@@ -53,8 +50,6 @@ typedef struct
     uint16_t cbSize;
 } WAVEFORMATEX;
 
-typedef void (*WaveOutProc)(void *hwo, uint32_t msg, uintptr_t instance, uintptr_t param1, uintptr_t param2);
-
 typedef struct
 {
     pthread_mutex_t lock;
@@ -62,17 +57,11 @@ typedef struct
     uint32_t bytesPerSec;
     uint32_t callbackType;
     uintptr_t callback;
-    uintptr_t instance;
     WAVEHDR *head;
     WAVEHDR *tail;
     double headStart;
-    double pausedAt;
-    int paused;
     int closing;
-    uint32_t volume;
 } Device;
-
-static uint32_t mapperVolume = 0xFFFFFFFF;
 
 static double now(void)
 {
@@ -115,9 +104,7 @@ static void set_mono_event(void *handle, int ownThread)
 
 static void notify(Device *dev, WAVEHDR *hdr, int ownThread)
 {
-    if (dev->callbackType == CALLBACK_FUNCTION && dev->callback)
-        ((WaveOutProc)dev->callback)(dev, WOM_DONE, dev->instance, (uintptr_t)hdr, 0);
-    else if (dev->callbackType == CALLBACK_EVENT && dev->callback)
+    if (dev->callbackType == CALLBACK_EVENT && dev->callback)
         set_mono_event((void *)dev->callback, ownThread);
 }
 
@@ -140,7 +127,7 @@ static void *player(void *arg)
     pthread_mutex_lock(&dev->lock);
     while (!dev->closing)
     {
-        if (!dev->head || dev->paused)
+        if (!dev->head)
         {
             pthread_cond_wait(&dev->cond, &dev->lock);
             continue;
@@ -164,11 +151,6 @@ static void *player(void *arg)
     return NULL;
 }
 
-uint32_t waveOutGetNumDevs(void)
-{
-    return 1;
-}
-
 uint32_t waveOutOpen(Device **phwo, uintptr_t deviceId, const WAVEFORMATEX *format, uintptr_t callback,
     uintptr_t instance, uint32_t flags)
 {
@@ -180,8 +162,6 @@ uint32_t waveOutOpen(Device **phwo, uintptr_t deviceId, const WAVEFORMATEX *form
     dev->bytesPerSec = format->nAvgBytesPerSec ? format->nAvgBytesPerSec : 1;
     dev->callbackType = flags & CALLBACK_TYPEMASK;
     dev->callback = callback;
-    dev->instance = instance;
-    dev->volume = 0xFFFFFFFF;
     pthread_t thread;
     pthread_create(&thread, NULL, player, dev);
     pthread_detach(thread);
@@ -217,39 +197,10 @@ uint32_t waveOutWrite(Device *dev, WAVEHDR *hdr, uint32_t size)
     else
     {
         dev->head = hdr;
-        dev->headStart = dev->paused ? dev->pausedAt : now();
+        dev->headStart = now();
     }
     dev->tail = hdr;
     pthread_cond_signal(&dev->cond);
-    pthread_mutex_unlock(&dev->lock);
-    return MMSYSERR_NOERROR;
-}
-
-uint32_t waveOutPause(Device *dev)
-{
-    if (!dev)
-        return MMSYSERR_INVALHANDLE;
-    pthread_mutex_lock(&dev->lock);
-    if (!dev->paused)
-    {
-        dev->paused = 1;
-        dev->pausedAt = now();
-    }
-    pthread_mutex_unlock(&dev->lock);
-    return MMSYSERR_NOERROR;
-}
-
-uint32_t waveOutRestart(Device *dev)
-{
-    if (!dev)
-        return MMSYSERR_INVALHANDLE;
-    pthread_mutex_lock(&dev->lock);
-    if (dev->paused)
-    {
-        dev->paused = 0;
-        dev->headStart += now() - dev->pausedAt;
-        pthread_cond_signal(&dev->cond);
-    }
     pthread_mutex_unlock(&dev->lock);
     return MMSYSERR_NOERROR;
 }
@@ -264,7 +215,6 @@ uint32_t waveOutReset(Device *dev)
     for (WAVEHDR *hdr = done; hdr; hdr = hdr->lpNext)
         hdr->dwFlags = (hdr->dwFlags & ~WHDR_INQUEUE) | WHDR_DONE;
     dev->head = dev->tail = NULL;
-    dev->paused = 0;
     pthread_mutex_unlock(&dev->lock);
     while (done)
     {
@@ -295,12 +245,5 @@ uint32_t waveOutClose(Device *dev)
 
 uint32_t waveOutSetVolume(Device *dev, uint32_t volume)
 {
-    *(dev ? &dev->volume : &mapperVolume) = volume;
-    return MMSYSERR_NOERROR;
-}
-
-uint32_t waveOutGetVolume(Device *dev, uint32_t *volume)
-{
-    *volume = dev ? dev->volume : mapperVolume;
     return MMSYSERR_NOERROR;
 }
