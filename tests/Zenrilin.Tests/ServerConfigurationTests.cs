@@ -15,23 +15,18 @@ namespace Zenrilin.Tests
     {
         private readonly string configPath = Path.Combine(Application.StartupPath, "config.xml");
 
-        private static T Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
         [Fact]
         public void OkSavesWhatTheDialogWasGiven()
         {
             var form = new Server.Configuration();
             form.Shown += (s, e) =>
             {
-                Field<CheckBox>(form, "chbClientProtection").Checked = true;
-                Field<TextBox>(form, "txtPassword").Text = "Secret1";
-                Field<NumericUpDown>(form, "numNumberClients").Value = 7;
-                Field<TextBox>(form, "txtName").Text = "Jan Test";
-                Field<Button>(form, "btnAddUser").PerformClick();
-                Field<Button>(form, "btnOK").PerformClick();
+                Forms.Field<CheckBox>(form, "chbClientProtection").Checked = true;
+                Forms.Field<TextBox>(form, "txtPassword").Text = "Secret1";
+                Forms.Field<NumericUpDown>(form, "numNumberClients").Value = 7;
+                Forms.Field<TextBox>(form, "txtName").Text = "Jan Test";
+                Forms.Field<Button>(form, "btnAddUser").PerformClick();
+                Forms.Field<Button>(form, "btnOK").PerformClick();
             };
 
             Assert.Equal(DialogResult.OK, form.ShowDialog());
@@ -52,8 +47,8 @@ namespace Zenrilin.Tests
             form.Shown += (s, e) =>
             {
                 before = form.Configuration.NumberClients;
-                Field<NumericUpDown>(form, "numNumberClients").Value = 3;
-                Field<Button>(form, "btnCancel").PerformClick();
+                Forms.Field<NumericUpDown>(form, "numNumberClients").Value = 3;
+                Forms.Field<Button>(form, "btnCancel").PerformClick();
             };
 
             Assert.Equal(DialogResult.Cancel, form.ShowDialog());
