@@ -64,7 +64,7 @@ namespace Zenrilin.Tests
                 // The form's load as Show runs it: config.xml is read, then Main_Load builds the
                 // Competition.
                 typeof(Form).GetMethod("OnLoad", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { EventArgs.Empty });
-                var competition = (Library.Model.Competition)typeof(Server.Main).GetProperty("Competition", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+                var competition = Forms.Property<Library.Model.Competition>(main, "Competition");
                 Assert.True(competition.IsDebug);
             }
         }
