@@ -70,34 +70,44 @@ static double now(void)
     return ts.tv_sec + ts.tv_nsec / 1e9;
 }
 
-/* Sets a Mono EventWaitHandle from its handle; a thread of our own is attached to Mono meanwhile. */
+/* Sets a Mono EventWaitHandle from its handle; a thread of our own is attached to Mono before the
+ * first Mono call it makes (the method's lookup included) and detached after. */
 static void set_mono_event(void *handle, int ownThread)
 {
+    static void *(*corlib)(void);
+    static void *(*class_from_name)(void *, const char *, const char *);
+    static void *(*method_from_name)(void *, const char *, int);
     static void *(*root_domain)(void);
     static void *(*attach)(void *);
     static void (*detach)(void *);
     static void *(*invoke)(void *, void *, void **, void **);
     static void *setEvent;
-    if (!setEvent)
+    if (!invoke)
     {
-        void *(*corlib)(void) = dlsym(RTLD_DEFAULT, "mono_get_corlib");
-        void *(*class_from_name)(void *, const char *, const char *) = dlsym(RTLD_DEFAULT, "mono_class_from_name");
-        void *(*method_from_name)(void *, const char *, int) = dlsym(RTLD_DEFAULT, "mono_class_get_method_from_name");
+        corlib = dlsym(RTLD_DEFAULT, "mono_get_corlib");
+        class_from_name = dlsym(RTLD_DEFAULT, "mono_class_from_name");
+        method_from_name = dlsym(RTLD_DEFAULT, "mono_class_get_method_from_name");
         root_domain = dlsym(RTLD_DEFAULT, "mono_get_root_domain");
         attach = dlsym(RTLD_DEFAULT, "mono_thread_attach");
         detach = dlsym(RTLD_DEFAULT, "mono_thread_detach");
-        invoke = dlsym(RTLD_DEFAULT, "mono_runtime_invoke");
-        if (!corlib || !class_from_name || !method_from_name || !root_domain || !attach || !detach || !invoke)
+        if (!corlib || !class_from_name || !method_from_name || !root_domain || !attach || !detach)
             return;
-        void *klass = class_from_name(corlib(), "System.Threading", "NativeEventCalls");
-        if (klass)
-            setEvent = method_from_name(klass, "SetEvent_internal", 1);
-        if (!setEvent)
+        invoke = dlsym(RTLD_DEFAULT, "mono_runtime_invoke");
+        if (!invoke)
             return;
     }
     void *thread = ownThread ? attach(root_domain()) : NULL;
-    void *args[] = { &handle };
-    invoke(setEvent, NULL, args, NULL);
+    if (!setEvent)
+    {
+        void *klass = class_from_name(corlib(), "System.Threading", "NativeEventCalls");
+        if (klass)
+            setEvent = method_from_name(klass, "SetEvent_internal", 1);
+    }
+    if (setEvent)
+    {
+        void *args[] = { &handle };
+        invoke(setEvent, NULL, args, NULL);
+    }
     if (thread)
         detach(thread);
 }
