@@ -236,5 +236,26 @@ namespace Zenrilin.Tests
                 }
             });
         }
+
+        [Fact]
+        public void ExitClosesTheControlPanelOnlyWhenTheQuestionIsAnsweredYes()
+        {
+            var main = new Server.Main { Configuration = new Configuration { NumberClients = 3 } };
+            main.Show();
+            try
+            {
+                var exit = Forms.Field<ToolStripMenuItem>(main, "mnuExit");
+                string question = null;
+                Forms.Answering(dialog => { question = dialog.Text; Forms.Press(dialog, "No"); }, exit.PerformClick);
+                Assert.Equal(new object[] { "Question", true }, new object[] { question, main.Visible });
+
+                Forms.Answering(dialog => Forms.Press(dialog, "Yes"), exit.PerformClick);
+                Assert.True(main.IsDisposed);
+            }
+            finally
+            {
+                main.Dispose();
+            }
+        }
     }
 }
