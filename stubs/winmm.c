@@ -112,14 +112,14 @@ static void set_mono_event(void *handle, int ownThread)
         detach(thread);
 }
 
-static void notify(Device *dev, WAVEHDR *hdr, int ownThread)
+static void notify(Device *dev, int ownThread)
 {
     if (dev->callbackType == CALLBACK_EVENT && dev->callback)
         set_mono_event((void *)dev->callback, ownThread);
 }
 
-/* Marks the head buffer played and returns it; the next one starts where it ended. */
-static WAVEHDR *pop(Device *dev, double end)
+/* Marks the head buffer played; the next one starts where it ended. */
+static void pop(Device *dev, double end)
 {
     WAVEHDR *hdr = dev->head;
     dev->head = hdr->lpNext;
@@ -128,7 +128,6 @@ static WAVEHDR *pop(Device *dev, double end)
     dev->headStart = end;
     hdr->lpNext = NULL;
     hdr->dwFlags = (hdr->dwFlags & ~WHDR_INQUEUE) | WHDR_DONE;
-    return hdr;
 }
 
 static void *player(void *arg)
@@ -149,9 +148,9 @@ static void *player(void *arg)
             pthread_cond_timedwait(&dev->cond, &dev->lock, &ts);
             continue;
         }
-        WAVEHDR *hdr = pop(dev, end);
+        pop(dev, end);
         pthread_mutex_unlock(&dev->lock);
-        notify(dev, hdr, 1);
+        notify(dev, 1);
         pthread_mutex_lock(&dev->lock);
     }
     pthread_mutex_unlock(&dev->lock);
@@ -230,7 +229,7 @@ uint32_t waveOutReset(Device *dev)
     {
         WAVEHDR *next = done->lpNext;
         done->lpNext = NULL;
-        notify(dev, done, 0);
+        notify(dev, 0);
         done = next;
     }
     return MMSYSERR_NOERROR;
