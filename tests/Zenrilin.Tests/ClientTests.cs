@@ -329,5 +329,21 @@ namespace Zenrilin.Tests
                 Assert.Equal(true, shown);
             }
         }
+
+        /// <summary>
+        /// A second hook stopped (or finalized) while the first runs leaves the first hooked, so
+        /// the first one's Stop still unhooks and turns the lock off.
+        /// </summary>
+        [Fact]
+        public void StoppingAHookThatNeverStartedLeavesTheRunningOne()
+        {
+            ((GlobalKeyboardHook)typeof(Main).GetField("_hook", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))?.Stop();
+            var running = new GlobalKeyboardHook();
+            running.Start();
+            new GlobalKeyboardHook().Stop();
+
+            running.Stop();
+            Assert.False(running.IsSystemLock);
+        }
     }
 }

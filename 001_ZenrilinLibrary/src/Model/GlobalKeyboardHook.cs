@@ -122,7 +122,7 @@ namespace Zenrilin.Library.Model
         }
 
         /// <summary>
-        /// Runs on the finalizer thread. It only unhooks if a delegate is currently stored.
+        /// Runs on the finalizer thread. It only unhooks if this instance's delegate is stored.
         /// </summary>
         ~GlobalKeyboardHook()
         {
@@ -148,10 +148,10 @@ namespace Zenrilin.Library.Model
 
         public void Stop()
         {
-            // Cleared even when the hook was never started. Only a real stop unhooks and turns the
-            // lock off.
+            // Cleared even when the hook was never started. Only a real stop, by the instance that
+            // started the hook, unhooks and turns the lock off.
             IsActive = false;
-            if (callbackDelegate == null) return;//not started
+            if (callbackDelegate == null || callbackDelegate.Target != this) return;//not started here
 
             UnhookWindowsHookEx(hhook);
             callbackDelegate = null;
@@ -275,8 +275,12 @@ namespace Zenrilin.Library.Model
             {
                 string RegPath = "Software\\Microsoft\\Windows\\CurrentVersion\\Policies\\System";
                 RegistryKey key = Registry.CurrentUser;
-                if (key.OpenSubKey(RegPath) != null)
+                RegistryKey policy = key.OpenSubKey(RegPath);
+                if (policy != null)
+                {
+                    policy.Close();
                     key.DeleteSubKeyTree(RegPath, true);
+                }
             }
             catch (Exception ex)
             {
