@@ -26,7 +26,7 @@ namespace Zenrilin.Library.Model
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return Value == null ? 0 : Value.GetHashCode();
         }
 
         public override bool Equals(object obj)
