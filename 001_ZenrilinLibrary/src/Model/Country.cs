@@ -54,7 +54,7 @@ namespace Zenrilin.Library.Model
             // one entry per country. The first culture in each group supplies the display name and
             // the three-letter code.
             return CultureInfo.GetCultures(CultureTypes.SpecificCultures)
-                              .Select(o => new RegionInfo(o.LCID)).GroupBy(o => o.TwoLetterISORegionName)
+                              .Select(o => new RegionInfo(o.Name)).GroupBy(o => o.TwoLetterISORegionName)
                               .Select(
                                   o =>
                                   new CountryDropDownItem
