@@ -19,7 +19,7 @@ namespace Zenrilin.Tests
                 Assert.Equal(39, pair.Value.Count);
                 Assert.Equal(Enumerable.Range(0, 39).Select(o => 20 + o * 10), pair.Value.Select(o => o.Speed));
                 var alphabet = pair.Key == CompetitionType.Letters ? "ABCDEFGHIJKLMNOPQRSTUVWXYZ"
-                    : pair.Key == CompetitionType.Digits ? "0123456789" : "ABCDEFGHIJKLMNOPQRSTUWXYZ0123456789.,?/=";
+                    : pair.Key == CompetitionType.Digits ? "0123456789" : "ABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789.,?/=";
                 foreach (var morse in pair.Value)
                 {
                     Assert.Equal(pair.Key, morse.CompetitionType);

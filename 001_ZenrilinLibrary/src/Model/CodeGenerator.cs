@@ -89,7 +89,7 @@ namespace Zenrilin.Library.Model
         private int _speed;
         public List<GroupItem> Groups { get; private set; }
 
-        public int Speed { get; private set; }
+        public int Speed { get { return _speed; } }
 
         private string _chars = string.Empty;
 
@@ -112,7 +112,7 @@ namespace Zenrilin.Library.Model
                     _chars = "0123456789";
                     break;
                 case CompetitionType.Mixed:
-                    _chars = "ABCDEFGHIJKLMNOPQRSTUWXYZ0123456789.,?/=";
+                    _chars = "ABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789.,?/=";
                     break;
                 default:
                     break;
