@@ -17,7 +17,8 @@ namespace Zenrilin.Library.Model
                 {
                     e.DrawBackground();
                     e.DrawFocusRectangle();
-                    e.Graphics.DrawString(Items[e.Index].ToString(), e.Font, new SolidBrush(e.ForeColor), e.Bounds.Left, e.Bounds.Top);
+                    using (var brush = new SolidBrush(e.ForeColor))
+                        e.Graphics.DrawString(Items[e.Index].ToString(), e.Font, brush, e.Bounds.Left, e.Bounds.Top);
                 }
             }
             catch

@@ -38,12 +38,18 @@ namespace Zenrilin.Library.Model
                     {
                     }
 
-                    if(flagShow)
-                    e.Graphics.DrawString(hItem.Title, e.Font, new SolidBrush(e.ForeColor), e.Bounds.Left + flag.Width + 10,
-                              e.Bounds.Top + 2);
-                    else
-                        e.Graphics.DrawString(hItem.Title, e.Font, new SolidBrush(e.ForeColor), e.Bounds.Left + 34,
-                              e.Bounds.Top + 2);
+                    using (var brush = new SolidBrush(e.ForeColor))
+                    {
+                        if(flagShow)
+                        e.Graphics.DrawString(hItem.Title, e.Font, brush, e.Bounds.Left + flag.Width + 10,
+                                  e.Bounds.Top + 2);
+                        else
+                            e.Graphics.DrawString(hItem.Title, e.Font, brush, e.Bounds.Left + 34,
+                                  e.Bounds.Top + 2);
+                    }
+
+                    if (flag != null)
+                        flag.Dispose();
 
                    
                 }

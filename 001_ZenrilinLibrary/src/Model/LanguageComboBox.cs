@@ -53,14 +53,20 @@ namespace Zenrilin.Library.Model
                     {
                         // The text starts 10 pixels after the flag, which itself sits 5 pixels
                         // from the left edge.
-                        e.Graphics.DrawString(item.Title, e.Font, new SolidBrush(e.ForeColor), e.Bounds.Left + flagImage.Width + 10, e.Bounds.Top + 2);
+                        using (var brush = new SolidBrush(e.ForeColor))
+                            e.Graphics.DrawString(item.Title, e.Font, brush, e.Bounds.Left + flagImage.Width + 10, e.Bounds.Top + 2);
                     }
                     else
                     {
                         // The fixed 34-pixel offset keeps text in rows without a flag near the
                         // position used by rows with one.
-                        e.Graphics.DrawString(item.Title, e.Font, new SolidBrush(e.ForeColor), e.Bounds.Left + 34, e.Bounds.Top + 2);
+                        using (var brush = new SolidBrush(e.ForeColor))
+                            e.Graphics.DrawString(item.Title, e.Font, brush, e.Bounds.Left + 34, e.Bounds.Top + 2);
                     }
+
+                    // The flag is resized afresh for every draw.
+                    if (flagImage != null)
+                        flagImage.Dispose();
                 }
             }
             catch { }
