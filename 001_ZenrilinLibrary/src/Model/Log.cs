@@ -34,9 +34,10 @@ namespace Zenrilin.Library.Model
                         Logger.Debug(exc, message, args);
                         if (_textBox != null)
                         {
-                            // ForeColor applies to all text in the box, not just the appended
-                            // line.
-                            _textBox.ForeColor = System.Drawing.Color.Gray;
+                            // The colour is set at the end of the text, so only the appended
+                            // line takes it.
+                            _textBox.Select(_textBox.TextLength, 0);
+                            _textBox.SelectionColor = System.Drawing.Color.Gray;
                             // The message is formatted with string.Format, so braces in it must
                             // match args.
                             _textBox.AppendText(DateTime.Now.ToString() + "\t" + string.Format(message, args) + "\r\n");
@@ -47,7 +48,8 @@ namespace Zenrilin.Library.Model
                         Logger.Info(exc, message, args);
                         if (_textBox != null)
                         {
-                            _textBox.ForeColor = System.Drawing.Color.Black;
+                            _textBox.Select(_textBox.TextLength, 0);
+                            _textBox.SelectionColor = System.Drawing.Color.Black;
                             _textBox.AppendText(DateTime.Now.ToString() + "\t" + string.Format(message, args) + "\r\n");
                             _textBox.ScrollToCaret();
                         }
@@ -56,7 +58,8 @@ namespace Zenrilin.Library.Model
                         Logger.Warn(exc, message, args);
                         if (_textBox != null)
                         {
-                            _textBox.ForeColor = System.Drawing.Color.Blue;
+                            _textBox.Select(_textBox.TextLength, 0);
+                            _textBox.SelectionColor = System.Drawing.Color.Blue;
                             _textBox.AppendText(DateTime.Now.ToString() + "\t" + string.Format(message, args) + "\r\n");
                             _textBox.ScrollToCaret();
                         }
@@ -65,7 +68,8 @@ namespace Zenrilin.Library.Model
                         Logger.Error(exc, message, args);
                         if (_textBox != null)
                         {
-                            _textBox.ForeColor = System.Drawing.Color.Red;
+                            _textBox.Select(_textBox.TextLength, 0);
+                            _textBox.SelectionColor = System.Drawing.Color.Red;
                             _textBox.AppendText(DateTime.Now.ToString() + "\t" + string.Format(message, args) + "\r\n");
                             _textBox.ScrollToCaret();
                         }
@@ -74,7 +78,8 @@ namespace Zenrilin.Library.Model
                         Logger.Fatal(exc, message, args);
                         if (_textBox != null)
                         {
-                            _textBox.ForeColor = System.Drawing.Color.DarkRed;
+                            _textBox.Select(_textBox.TextLength, 0);
+                            _textBox.SelectionColor = System.Drawing.Color.DarkRed;
                             _textBox.AppendText(DateTime.Now.ToString() + "\t" + string.Format(message, args) + "\r\n");
                             _textBox.ScrollToCaret();
                         }
@@ -101,7 +106,8 @@ namespace Zenrilin.Library.Model
                         Logger.Debug(message, args);
                         if (_textBox != null)
                         {
-                            _textBox.ForeColor = System.Drawing.Color.Gray;
+                            _textBox.Select(_textBox.TextLength, 0);
+                            _textBox.SelectionColor = System.Drawing.Color.Gray;
                             _textBox.AppendText(DateTime.Now.ToString() + "\t" + string.Format(message, args) + "\r\n");
                             _textBox.ScrollToCaret();
                         }
@@ -110,7 +116,8 @@ namespace Zenrilin.Library.Model
                         Logger.Info(message, args);
                         if (_textBox != null)
                         {
-                            _textBox.ForeColor = System.Drawing.Color.Black;
+                            _textBox.Select(_textBox.TextLength, 0);
+                            _textBox.SelectionColor = System.Drawing.Color.Black;
                             _textBox.AppendText(DateTime.Now.ToString() + "\t" + string.Format(message, args) + "\r\n");
                             _textBox.ScrollToCaret();
                         }
@@ -119,7 +126,8 @@ namespace Zenrilin.Library.Model
                         Logger.Warn(message, args);
                         if (_textBox != null)
                         {
-                            _textBox.ForeColor = System.Drawing.Color.Blue;
+                            _textBox.Select(_textBox.TextLength, 0);
+                            _textBox.SelectionColor = System.Drawing.Color.Blue;
                             _textBox.AppendText(DateTime.Now.ToString() + "\t" + string.Format(message, args) + "\r\n");
                             _textBox.ScrollToCaret();
                         }
@@ -128,7 +136,8 @@ namespace Zenrilin.Library.Model
                         Logger.Error(message, args);
                         if (_textBox != null)
                         {
-                            _textBox.ForeColor = System.Drawing.Color.Red;
+                            _textBox.Select(_textBox.TextLength, 0);
+                            _textBox.SelectionColor = System.Drawing.Color.Red;
                             _textBox.AppendText(DateTime.Now.ToString() + "\t" + string.Format(message, args) + "\r\n");
                             _textBox.ScrollToCaret();
                         }
@@ -137,7 +146,8 @@ namespace Zenrilin.Library.Model
                         Logger.Fatal(message, args);
                         if (_textBox != null)
                         {
-                            _textBox.ForeColor = System.Drawing.Color.DarkRed;
+                            _textBox.Select(_textBox.TextLength, 0);
+                            _textBox.SelectionColor = System.Drawing.Color.DarkRed;
                             _textBox.AppendText(DateTime.Now.ToString() + "\t" + string.Format(message, args) + "\r\n");
                             _textBox.ScrollToCaret();
                         }
