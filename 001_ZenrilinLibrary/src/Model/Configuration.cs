@@ -302,11 +302,15 @@ namespace Zenrilin.Library.Model
                 // The file lives beside the executable, so the process needs write access to that
                 // folder.
                 var path = Path.Combine(System.Windows.Forms.Application.StartupPath, "config.xml");
+                // The window elements other forms saved (those with the children SetConfigByForm
+                // writes) are kept from the file; an unreadable file keeps none.
+                List<XElement> otherForms = null;
+                try { otherForms = XElement.Load(path).Elements().Where(o => o.Name != formName && o.Element("FullScreen") != null).ToList(); }
+                catch { }
                 // XElement skips null content, so each omitted setting is simply absent from the
-                // file. Only the current form's window element is written, so elements saved by
-                // other forms are dropped.
+                // file.
                 var documentNode = new XElement(
-                    "Configuration", SetConfigByForm(formName), 
+                    "Configuration", SetConfigByForm(formName), otherForms,
                     formsNode, 
                     passwordNode, 
                     numberNode, 

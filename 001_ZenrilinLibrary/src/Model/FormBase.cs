@@ -348,13 +348,13 @@ namespace Zenrilin.Library.Model
 
             if (useConfiguration)
             {
-                // Size and position are stored only from the Normal state, so maximized bounds
-                // never replace the restore size and position.
+                // Size and position are stored only from the Normal state, so maximized or
+                // minimized bounds never replace the restore size and position.
                 _configuration.Width = WindowState == FormWindowState.Normal ? Width : _configuration.Width;
                 _configuration.Height = WindowState == FormWindowState.Normal ? Height : _configuration.Height;
                 _configuration.FullScreen = WindowState == FormWindowState.Maximized;
-                _configuration.PositionX = _configuration.FullScreen ? _configuration.PositionX : Left;
-                _configuration.PositionY = _configuration.FullScreen ? _configuration.PositionY : Top;
+                _configuration.PositionX = WindowState == FormWindowState.Normal ? Left : _configuration.PositionX;
+                _configuration.PositionY = WindowState == FormWindowState.Normal ? Top : _configuration.PositionY;
             }
         }
 
