@@ -368,8 +368,8 @@ namespace Zenrilin.Server
 		{
 			Invoke(new Action(() =>
 			{
-				btnServerStart.Enabled = false;
-				btnServerStop.Enabled = true;
+				btnServerStart.Enabled = true;
+				btnServerStop.Enabled = false;
 				lblServerState.Text = state.GetLabel();
 			}));
 		}
@@ -377,8 +377,8 @@ namespace Zenrilin.Server
 		{
 			Invoke(new Action(() =>
 			{
-				btnServerStart.Enabled = true;
-				btnServerStop.Enabled = false;
+				btnServerStart.Enabled = false;
+				btnServerStop.Enabled = true;
 				lblServerState.Text = state.GetLabel();
 			}));
 		}

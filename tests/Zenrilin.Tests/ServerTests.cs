@@ -84,6 +84,8 @@ namespace Zenrilin.Tests
             Started(31711, main =>
             {
                 var state = Forms.Field<Label>(main, "lblServerState");
+                var closed = new List<WinSocketStates>();
+                Forms.Property<Competition>(main, "Competition").OnCompetitionClosed += closed.Add;
                 Assert.Equal(new object[] { "Listening", false, true }, new object[] { state.Text, Button(main, "btnServerStart").Enabled, Button(main, "btnServerStop").Enabled });
                 using (var probe = new TcpClient())
                     probe.Connect("127.0.0.1", 31711);
@@ -91,7 +93,11 @@ namespace Zenrilin.Tests
                 Button(main, "btnServerStop").PerformClick();
 
                 Assert.Equal(new object[] { "Closed", true, false }, new object[] { state.Text, Button(main, "btnServerStart").Enabled, Button(main, "btnServerStop").Enabled });
+                Assert.Equal(WinSocketStates.Closed, closed.Single());
                 Assert.Throws<SocketException>(() => new TcpClient().Connect("127.0.0.1", 31711));
+
+                Button(main, "btnServerStart").PerformClick();
+                Assert.Equal(new object[] { "Listening", false, true }, new object[] { state.Text, Button(main, "btnServerStart").Enabled, Button(main, "btnServerStop").Enabled });
             });
         }
 

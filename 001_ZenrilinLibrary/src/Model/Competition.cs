@@ -189,8 +189,8 @@ namespace Zenrilin.Library.Model
             switch (state)
             {
                 case WinSocketStates.Closed:
-                    if (OnCompetitionOpened != null)
-                        OnCompetitionOpened(state);
+                    if (OnCompetitionClosed != null)
+                        OnCompetitionClosed(state);
                     break;
                 case WinSocketStates.Listening:
                 case WinSocketStates.ConnectionPending:
@@ -199,8 +199,8 @@ namespace Zenrilin.Library.Model
                 case WinSocketStates.Connecting:
                 case WinSocketStates.Connected:
                 case WinSocketStates.Closing:
-                    if (OnCompetitionClosed != null)
-                        OnCompetitionClosed(state);
+                    if (OnCompetitionOpened != null)
+                        OnCompetitionOpened(state);
                     break;
                 default:
                     break;
