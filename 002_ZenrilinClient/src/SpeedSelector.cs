@@ -61,10 +61,10 @@ namespace Zenrilin.Client
           {
             if (speed <= 100)
             {
-              // Speeds up to 100 map to a cblPart1 index by integer division; 70 gives 7 - 5 =
-              // index 2. Speeds below 50 give a negative index, and SetItemChecked throws
+              // Speeds up to 100 map to a cblPart1 index by integer division; 70 gives 7 - 2 =
+              // index 5. Speeds below 20 give a negative index, and SetItemChecked throws
               // ArgumentOutOfRangeException.
-              this.cblPart1.SetItemChecked((speed / 10) - 5, true);
+              this.cblPart1.SetItemChecked((speed / 10) - 2, true);
             }
             else if (speed <= 200)
             {

@@ -41,6 +41,10 @@ namespace Zenrilin.Tests
                 var lists = form.Controls.Find("panel2", true).Single().Controls.Cast<CheckedListBox>().OrderBy(o => o.Name);
 
                 Assert.Equal(Enumerable.Range(2, 39).Select(o => (o * 10).ToString()), lists.SelectMany(o => o.Items.Cast<string>()));
+
+                // A stored selection ticks the items of its speeds, the first list's too.
+                form.SpeedReceiving = new List<int> { 20, 70, 100 };
+                Assert.Equal(new[] { "20", "70", "100" }, lists.SelectMany(o => o.CheckedItems.Cast<string>()));
             }
         }
 
