@@ -318,11 +318,10 @@ namespace Zenrilin.Client
                         {
                             rb.Checked = true;
                             int index = 0;
-                            foreach (var item in report.GroupItems[itemType])
+                            foreach (var item in report.GroupItems[itemType].Take(3))
                             {
-                                // Only rbBestSpeed1 to rbBestSpeed3 exist, so a type with more
-                                // than three items makes Single throw when it looks for
-                                // rbBestSpeed4.
+                                // Only rbBestSpeed1 to rbBestSpeed3 exist, so only the first
+                                // three items of a type get a button.
                                 var rbs = (RadioButton)base.Controls.Find(string.Format("rbBestSpeed{0}", index + 1), true).Single();
                                 rbs.Enabled = true;
                                 // Tag holds a format string until this line and the item

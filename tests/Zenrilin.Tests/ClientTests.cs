@@ -228,6 +228,8 @@ namespace Zenrilin.Tests
                 main.Configuration.TimeForPreviewResults = 0;
                 var reports = new List<CompetitionReport> { ReportTests.Answered("Anna", UserCategories.JuniorFemales), ReportTests.Answered("Jan", UserCategories.Males) };
                 reports[1].UserId = 5;
+                // Four Letters answers for Anna; the filter has buttons for three.
+                reports[0].GroupItems[CompetitionType.Letters].AddRange(reports[1].GroupItems[CompetitionType.Letters]);
 
                 Command(main, UserCommandType.ShowScores, reports);
                 var scores = Forms.Field<Scores>(main, "scoresForm");
