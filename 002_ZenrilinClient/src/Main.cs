@@ -464,17 +464,19 @@ namespace Zenrilin.Client
 			try
 			{
 				// The system clock is set only when it differs from the server by more than 60 s;
-				// for example, 90 s apart triggers it and 30 s does not. Milliseconds and the day
-				// of week stay zero, and any failure is ignored.
+				// for example, 90 s apart triggers it and 30 s does not. SetSystemTime takes UTC,
+				// so the server's local time is converted first. Milliseconds and the day of week
+				// stay zero, and any failure is ignored.
 				if (Math.Abs(dateTime.ServerDateTime.Subtract(DateTime.Now).TotalSeconds) > 60.0)
 				{
+					DateTime utc = dateTime.ServerDateTime.ToUniversalTime();
 					WinApiExtensions.SYSTEMTIME st = default(WinApiExtensions.SYSTEMTIME);
-					st.wYear = (short)dateTime.ServerDateTime.Year;
-					st.wMonth = (short)dateTime.ServerDateTime.Month;
-					st.wDay = (short)dateTime.ServerDateTime.Day;
-					st.wHour = (short)dateTime.ServerDateTime.Hour;
-					st.wMinute = (short)dateTime.ServerDateTime.Minute;
-					st.wSecond = (short)dateTime.ServerDateTime.Second;
+					st.wYear = (short)utc.Year;
+					st.wMonth = (short)utc.Month;
+					st.wDay = (short)utc.Day;
+					st.wHour = (short)utc.Hour;
+					st.wMinute = (short)utc.Minute;
+					st.wSecond = (short)utc.Second;
 					WinApiExtensions.SetSystemTime(ref st);
 				}
 			}
