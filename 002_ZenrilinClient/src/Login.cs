@@ -136,7 +136,10 @@ namespace Zenrilin.Client
             {
                 UserCategory category = (UserCategory)cmbCategory.Items[e.Index];
 
-                e.Graphics.DrawString(category.Title, e.Font, new SolidBrush(e.ForeColor), e.Bounds.Left, e.Bounds.Top);
+                using (SolidBrush brush = new SolidBrush(e.ForeColor))
+                {
+                    e.Graphics.DrawString(category.Title, e.Font, brush, e.Bounds.Left, e.Bounds.Top);
+                }
             }
             catch
             {

@@ -676,6 +676,11 @@ namespace Zenrilin.Client
 		{
 			new Thread(delegate()
 			{
+				// The wait runs on this thread, so the window stays responsive meanwhile.
+				if (delayPlay > 0)
+				{
+					Thread.Sleep(delayPlay);
+				}
 				base.Invoke(new EventHandler(delegate(object e, EventArgs i)
 				{
 					this.CompetitionInfoVisible = true;
@@ -689,10 +694,6 @@ namespace Zenrilin.Client
 						// rounds run.
 						this.StopWatcher.Complete -= completeCallBack;
 						this.StopWatcher.Complete += completeCallBack;
-					}
-					if (delayPlay > 0)
-					{
-						Thread.Sleep(delayPlay);
 					}
 					this.StopWatcher.Start();
 				}));

@@ -47,12 +47,13 @@ namespace Zenrilin.Client
             {
                 // Only the first argument is parsed, as "key=value;key=value". Keys are
                 // upper-cased, so "appmode=Debug" matches APPMODE. A repeated key (in any case)
-                // makes ToDictionary throw, and this runs before the try block.
+                // takes its last value.
                 appArguments = Regex.Matches(Environment.GetCommandLineArgs()[1], "(?<Key>[^=;]*)=(?<Value>[^;]*)").Cast<Match>(). 
                     Where(o => o.Success).
+                    GroupBy(o => o.Groups["Key"].Value.ToUpper()).
                     ToDictionary(
-                    o => o.Groups["Key"].Value.ToUpper(),
-                    o => o.Groups["Value"].Value);
+                    o => o.Key,
+                    o => o.Last().Groups["Value"].Value);
                 if (appArguments.ContainsKey("APPMODE"))
                 {
                     // Case-insensitive parse; if the value names no member, TryParse still writes

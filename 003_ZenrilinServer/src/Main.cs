@@ -561,7 +561,7 @@ namespace Zenrilin.Server
 			{
 				try
 				{
-					using (var stream = new FileStream(openFileDialog1.FileName, FileMode.Open))
+					using (var stream = new FileStream(openFileDialog1.FileName, FileMode.Open, FileAccess.Read))
 					using (var reader = XmlReader.Create(stream, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }))
 					{
 						var serializer = new XmlSerializer(typeof(CompetitionReport));
