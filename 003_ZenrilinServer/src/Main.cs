@@ -368,8 +368,8 @@ namespace Zenrilin.Server
 		{
 			Invoke(new Action(() =>
 			{
-				btnServerStart.Enabled = false;
-				btnServerStop.Enabled = true;
+				btnServerStart.Enabled = true;
+				btnServerStop.Enabled = false;
 				lblServerState.Text = state.GetLabel();
 			}));
 		}
@@ -377,8 +377,8 @@ namespace Zenrilin.Server
 		{
 			Invoke(new Action(() =>
 			{
-				btnServerStart.Enabled = true;
-				btnServerStop.Enabled = false;
+				btnServerStart.Enabled = false;
+				btnServerStop.Enabled = true;
 				lblServerState.Text = state.GetLabel();
 			}));
 		}
@@ -561,7 +561,7 @@ namespace Zenrilin.Server
 			{
 				try
 				{
-					using (var stream = new FileStream(openFileDialog1.FileName, FileMode.Open))
+					using (var stream = new FileStream(openFileDialog1.FileName, FileMode.Open, FileAccess.Read))
 					using (var reader = XmlReader.Create(stream, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }))
 					{
 						var serializer = new XmlSerializer(typeof(CompetitionReport));

@@ -41,6 +41,10 @@ namespace Zenrilin.Tests
                 var lists = form.Controls.Find("panel2", true).Single().Controls.Cast<CheckedListBox>().OrderBy(o => o.Name);
 
                 Assert.Equal(Enumerable.Range(2, 39).Select(o => (o * 10).ToString()), lists.SelectMany(o => o.Items.Cast<string>()));
+
+                // A stored selection ticks the items of its speeds, the first list's too.
+                form.SpeedReceiving = new List<int> { 20, 70, 100 };
+                Assert.Equal(new[] { "20", "70", "100" }, lists.SelectMany(o => o.CheckedItems.Cast<string>()));
             }
         }
 
@@ -224,6 +228,8 @@ namespace Zenrilin.Tests
                 main.Configuration.TimeForPreviewResults = 0;
                 var reports = new List<CompetitionReport> { ReportTests.Answered("Anna", UserCategories.JuniorFemales), ReportTests.Answered("Jan", UserCategories.Males) };
                 reports[1].UserId = 5;
+                // Four Letters answers for Anna; the filter has buttons for three.
+                reports[0].GroupItems[CompetitionType.Letters].AddRange(reports[1].GroupItems[CompetitionType.Letters]);
 
                 Command(main, UserCommandType.ShowScores, reports);
                 var scores = Forms.Field<Scores>(main, "scoresForm");
