@@ -105,6 +105,23 @@ namespace Zenrilin.Tests
         }
 
         [Fact]
+        public void StepEndsWhenItsUsersFinishItAtOnce()
+        {
+            var types = new[] { CompetitionType.Letters, CompetitionType.Digits, CompetitionType.Mixed };
+            var seats = Enumerable.Range(1, 4).Select(o => new User(o, null) { State = UserStates.StandBy }).ToList();
+            foreach (var type in types)
+                seats.ForEach(o => o.SpeedReceiving[type] = new List<int> { 30 });
+            var competition = new Competition(seats, new Configuration());
+            competition.Start(types);
+            Assert.True(SpinWait.SpinUntil(() => competition.CurrentStep == CompetitionSteps.Login, 5000));
+            for (var step = competition.CurrentStep; step != CompetitionSteps.Complete; step = competition.CurrentStep)
+            {
+                seats.ForEach(competition.NextStep);
+                Assert.True(SpinWait.SpinUntil(() => competition.CurrentStep != step, 5000), "stuck in " + step);
+            }
+        }
+
+        [Fact]
         public void StationThatDisconnectsIsExcludedAndCompetitionEnds()
         {
             var seats = new List<User> { new User(1, null) };

@@ -270,7 +270,7 @@ namespace Zenrilin.Library.Model
                     }
 
                     Monitor.Wait(obj);
-                    counter++;
+                    counter = usersStepComplete.Count;
                 }
                 if (OnCompetitionComplete != null)
                     OnCompetitionComplete();
@@ -384,14 +384,7 @@ namespace Zenrilin.Library.Model
         {
             lock (obj)
             {
-                if (usersStepComplete.Contains(user))
-                {
-                    counter -= 2;
-                }
-                else
-                {
-                    counter -= 1;
-                }
+                usersStepComplete.Remove(user);
                 Users.Remove(user);
                 UsersInStep.Remove(user);
                 Monitor.Pulse(obj);
