@@ -385,8 +385,9 @@ namespace Zenrilin.Library.Model
             lock (obj)
             {
                 usersStepComplete.Remove(user);
-                Users.Remove(user);
-                UsersInStep.Remove(user);
+                // New lists, so a step thread still looping over the old ones is not disturbed.
+                Users = Users.Where(o => o != user).ToList();
+                UsersInStep = UsersInStep.Where(o => o != user).ToList();
                 Monitor.Pulse(obj);
             }
         }
