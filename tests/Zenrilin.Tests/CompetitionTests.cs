@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using Xunit;
 using Zenrilin.Library.Model;
@@ -118,6 +120,30 @@ namespace Zenrilin.Tests
             {
                 seats.ForEach(competition.NextStep);
                 Assert.True(SpinWait.SpinUntil(() => competition.CurrentStep != step, 5000), "stuck in " + step);
+            }
+        }
+
+        [Fact]
+        public void ClientFromAnAddressWithNoSeatIsRefusedAndSeatsStillConnect()
+        {
+            var seats = Enumerable.Range(1, 2).Select(o => new User(o, null)).ToList();
+            var competition = new Competition(seats, new Configuration { Port = 31702 });
+            var station = Station(new List<CompetitionReport>(), new ManualResetEventSlim(), new List<UserCommandType>(), new List<CompetitionType>());
+            competition.Open();
+            try
+            {
+                using (var stranger = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
+                {
+                    stranger.Bind(new IPEndPoint(IPAddress.Parse("127.0.0.9"), 0));
+                    stranger.Connect("127.0.0.1", 31702);
+                    station.Socket.Connect("127.0.0.1", 31702);
+                    Assert.True(SpinWait.SpinUntil(() => seats[0].State == UserStates.StandBy, 10000));
+                }
+            }
+            finally
+            {
+                station.Socket.Close();
+                competition.Close();
             }
         }
 

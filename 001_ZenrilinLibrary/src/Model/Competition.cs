@@ -172,8 +172,12 @@ namespace Zenrilin.Library.Model
             LogWrite(LogLevel.Info, "Próba nawiązania połączenia IP: {0}", sender.RemoteAddressIpAndPort);
             string userIdFromIp = sender.RemoteAddressIp.Split('.')[3];
             int userId = int.Parse(userIdFromIp);
-            var user = allUsers[userId-1];
-            if (user.Socket.State == WinSocketStates.Closed)
+            var user = allUsers.ElementAtOrDefault(userId-1);
+            if (user == null)
+            {
+                LogWrite(LogLevel.Info, "Próba nawiązania połączenia IP: {0} została odrzucona. Brak stanowiska o numerze {1}", sender.RemoteAddressIpAndPort, userId);
+            }
+            else if (user.Socket.State == WinSocketStates.Closed)
             {
                 user.UserId = userId;
                 user.Socket.Accept(requestID);
