@@ -276,7 +276,8 @@ namespace Zenrilin.Library.Model
                     Monitor.Wait(obj);
                     counter = usersStepComplete.Count;
                 }
-                if (OnCompetitionComplete != null)
+                // The Complete step raises it itself, after the users are told.
+                if (OnCompetitionComplete != null && CurrentStep != CompetitionSteps.Complete)
                     OnCompetitionComplete();
             }
         }
