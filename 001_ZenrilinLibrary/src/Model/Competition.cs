@@ -172,8 +172,12 @@ namespace Zenrilin.Library.Model
             LogWrite(LogLevel.Info, "Próba nawiązania połączenia IP: {0}", sender.RemoteAddressIpAndPort);
             string userIdFromIp = sender.RemoteAddressIp.Split('.')[3];
             int userId = int.Parse(userIdFromIp);
-            var user = allUsers[userId-1];
-            if (user.Socket.State == WinSocketStates.Closed)
+            var user = allUsers.ElementAtOrDefault(userId-1);
+            if (user == null)
+            {
+                LogWrite(LogLevel.Info, "Próba nawiązania połączenia IP: {0} została odrzucona. Brak stanowiska o numerze {1}", sender.RemoteAddressIpAndPort, userId);
+            }
+            else if (user.Socket.State == WinSocketStates.Closed)
             {
                 user.UserId = userId;
                 user.Socket.Accept(requestID);
@@ -270,9 +274,10 @@ namespace Zenrilin.Library.Model
                     }
 
                     Monitor.Wait(obj);
-                    counter++;
+                    counter = usersStepComplete.Count;
                 }
-                if (OnCompetitionComplete != null)
+                // The Complete step raises it itself, after the users are told.
+                if (OnCompetitionComplete != null && CurrentStep != CompetitionSteps.Complete)
                     OnCompetitionComplete();
             }
         }
@@ -384,16 +389,10 @@ namespace Zenrilin.Library.Model
         {
             lock (obj)
             {
-                if (usersStepComplete.Contains(user))
-                {
-                    counter -= 2;
-                }
-                else
-                {
-                    counter -= 1;
-                }
-                Users.Remove(user);
-                UsersInStep.Remove(user);
+                usersStepComplete.Remove(user);
+                // New lists, so a step thread still looping over the old ones is not disturbed.
+                Users = Users.Where(o => o != user).ToList();
+                UsersInStep = UsersInStep.Where(o => o != user).ToList();
                 Monitor.Pulse(obj);
             }
         }
