@@ -38,8 +38,8 @@ namespace Zenrilin.Tests
         }
 
         /// <summary>
-        /// The wire decodes and re-encodes binary payloads with Encoding.Default: run under a
-        /// Latin-1 locale (Windows-1252 in Mono), as the programs are.
+        /// The payload's bytes arrive as sent whatever Encoding.Default is (Windows-1252 under
+        /// stubs/env.sh's Latin-1 locale, UTF-8 outside it).
         /// </summary>
         [Fact]
         public void CommandWithPayloadGoesFromSeatToClient()
@@ -52,7 +52,7 @@ namespace Zenrilin.Tests
                 var reports = new List<CompetitionReport> { ReportTests.Answered("Żaneta", UserCategories.Females) };
                 seat.SendCommand(new UserCommand { Command = UserCommandType.ShowScores, AdditionalData = reports });
 
-                Assert.True(received.Wait(5000), "No command arrived: the payload needs a Latin-1 locale for Encoding.Default");
+                Assert.True(received.Wait(5000), "No command arrived");
                 Assert.Equal(UserCommandType.ShowScores, command.Command);
                 var back = Assert.Single((List<CompetitionReport>)command.AdditionalData);
                 Assert.Equal("Żaneta", back.Name);

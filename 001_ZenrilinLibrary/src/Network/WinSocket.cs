@@ -620,7 +620,9 @@ namespace Zenrilin.Library.Network
 
                     if (bytesRead > 0)
                     {
-                        _bufferData.Append(Encoding.Default.GetString(_buffer, 0, bytesRead));
+                        // Latin-1 gives one char per byte and back, so a binary payload, or a character
+                        // split between two reads, is handed on with its bytes unchanged
+                        _bufferData.Append(Encoding.GetEncoding("ISO-8859-1").GetString(_buffer, 0, bytesRead));
                         Array.Clear(_buffer, 0, bytesRead);
 
                         content = _bufferData.ToString();
@@ -639,7 +641,7 @@ namespace Zenrilin.Library.Network
                                 // Raise complete message
                                 if (DataArrival != null)
                                 {
-                                    DataArrival(this, Encoding.Default.GetBytes(data));
+                                    DataArrival(this, Encoding.GetEncoding("ISO-8859-1").GetBytes(data));
                                 }
 
                                 lastIndex = firstIndex + 5;
