@@ -11,16 +11,17 @@ namespace Zenrilin.Tests
     {
         /// <summary>
         /// A seat User accepting from a listening WinSocket, as Competition.Server_ConnectionRequest
-        /// does, and a client User connecting to it on loopback.
+        /// does, and a client User connecting to it on loopback, both connected.
         /// </summary>
         static void Connected(int port, Action<User, User> test)
         {
             var server = new WinSocket(port, null);
             var seat = new User(1, null);
             var client = new User();
-            var connected = new ManualResetEventSlim();
+            var connected = new CountdownEvent(2);
             server.ConnectionRequest += (sender, socket) => seat.Socket.Accept(socket);
-            seat.OnConnected += o => connected.Set();
+            seat.OnConnected += o => connected.Signal();
+            client.OnConnected += o => connected.Signal();
             try
             {
                 server.Listen();
@@ -67,10 +68,16 @@ namespace Zenrilin.Tests
             Connected(31601, (seat, client) =>
             {
                 var gone = new ManualResetEventSlim();
+                var toldTwice = new ManualResetEventSlim();
+                int told = 0;
                 seat.OnDisconnected += o => gone.Set();
+                client.OnDisconnected += o => { if (Interlocked.Increment(ref told) == 2) toldTwice.Set(); };
                 client.Socket.Close();
                 Assert.True(gone.Wait(5000));
                 Assert.Equal(WinSocketStates.Closed, seat.Socket.State);
+                // The client's own receive, cut short by its Close, tells no second time
+                Assert.False(toldTwice.Wait(1000));
+                Assert.Equal(1, told);
             });
         }
     }

@@ -675,8 +675,11 @@ namespace Zenrilin.Library.Network
                 }
                 catch
                 {
-                    // Connection lost possibly
-                    Close();
+                    // Connection lost possibly, unless Close itself ended the pending receive
+                    if (State != WinSocketStates.Closing && State != WinSocketStates.Closed)
+                    {
+                        Close();
+                    }
                 }
             }
         }
