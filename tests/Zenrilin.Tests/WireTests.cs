@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using Xunit;
 using Zenrilin.Library.Model;
@@ -79,6 +81,26 @@ namespace Zenrilin.Tests
                 Assert.False(toldTwice.Wait(1000));
                 Assert.Equal(1, told);
             });
+        }
+
+        [Fact]
+        public void ListenTellsWhenItsPortIsTaken()
+        {
+            var taken = new TcpListener(IPAddress.Loopback, 31602);
+            var server = new WinSocket(31602, null);
+            string error = null;
+            server.HandleError += (sender, description, method) => error = description;
+            taken.Start();
+            try
+            {
+                server.Listen();
+                Assert.Equal(WinSocketStates.Closed, server.State);
+                Assert.NotNull(error);
+            }
+            finally
+            {
+                taken.Stop();
+            }
         }
     }
 }

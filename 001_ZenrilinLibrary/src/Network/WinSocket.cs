@@ -375,7 +375,15 @@ namespace Zenrilin.Library.Network
             catch (Exception ex)
             {
                 ChangeState(WinSocketStates.Closed);
+                foreach (Socket socket in _sockList)
+                {
+                    socket.Close();
+                }
                 Console.WriteLine(ex.ToString());
+                if (HandleError != null)
+                {
+                    HandleError(this, ex.Message, ex.ToString());
+                }
             }
         }
 
