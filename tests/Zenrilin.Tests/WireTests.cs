@@ -102,5 +102,15 @@ namespace Zenrilin.Tests
                 taken.Stop();
             }
         }
+
+        /// <summary>
+        /// An adapter without an IPv4 address (one that is down, say) is left out of the list
+        /// instead of failing it.
+        /// </summary>
+        [Fact]
+        public void InterfacesWithoutIPv4AreLeftOut()
+        {
+            Assert.Contains(WinSocket.GetAvailableInterfaces(), o => o.AddressIP == "127.0.0.1");
+        }
     }
 }

@@ -542,7 +542,7 @@ namespace Zenrilin.Library.Network
         }
 
         /// <summary>
-        ///     Get available network interfaces
+        ///     Get available network interfaces that have an IPv4 address
         /// </summary>
         /// <returns>Available network interfaces</returns>
         public static List<WinSocketInterface> GetAvailableInterfaces(bool onlyActive = false)
@@ -563,8 +563,10 @@ namespace Zenrilin.Library.Network
                                  AddressIP =
                                      o.GetIPProperties().UnicastAddresses.Cast<UnicastIPAddressInformation>()
                                       .Where(p => p.Address.AddressFamily == AddressFamily.InterNetwork)
-                                      .Select(p => p.Address.ToString()).First()
-                             }).ToList();
+                                      .Select(p => p.Address.ToString()).FirstOrDefault()
+                             })
+                .Where(o => o.AddressIP != null)
+                .ToList();
         }
 
         #endregion
