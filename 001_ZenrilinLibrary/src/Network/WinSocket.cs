@@ -408,6 +408,7 @@ namespace Zenrilin.Library.Network
                 case WinSocketStates.HostResolved:
                 case WinSocketStates.Connecting:
                 case WinSocketStates.Connected:
+                case WinSocketStates.Error:
                     ChangeState(WinSocketStates.Closing);
                     _client.Close();
                     break;
@@ -719,6 +720,7 @@ namespace Zenrilin.Library.Network
                 if (HandleError != null)
                     HandleError(this, ex.Message, ex.ToString());
 
+                _client.Close();
                 ChangeState(WinSocketStates.Closed);
             }
         }
