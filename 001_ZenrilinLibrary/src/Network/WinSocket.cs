@@ -375,7 +375,15 @@ namespace Zenrilin.Library.Network
             catch (Exception ex)
             {
                 ChangeState(WinSocketStates.Closed);
+                foreach (Socket socket in _sockList)
+                {
+                    socket.Close();
+                }
                 Console.WriteLine(ex.ToString());
+                if (HandleError != null)
+                {
+                    HandleError(this, ex.Message, ex.ToString());
+                }
             }
         }
 
@@ -400,6 +408,7 @@ namespace Zenrilin.Library.Network
                 case WinSocketStates.HostResolved:
                 case WinSocketStates.Connecting:
                 case WinSocketStates.Connected:
+                case WinSocketStates.Error:
                     ChangeState(WinSocketStates.Closing);
                     _client.Close();
                     break;
@@ -534,7 +543,7 @@ namespace Zenrilin.Library.Network
         }
 
         /// <summary>
-        ///     Get available network interfaces
+        ///     Get available network interfaces that have an IPv4 address
         /// </summary>
         /// <returns>Available network interfaces</returns>
         public static List<WinSocketInterface> GetAvailableInterfaces(bool onlyActive = false)
@@ -555,8 +564,10 @@ namespace Zenrilin.Library.Network
                                  AddressIP =
                                      o.GetIPProperties().UnicastAddresses.Cast<UnicastIPAddressInformation>()
                                       .Where(p => p.Address.AddressFamily == AddressFamily.InterNetwork)
-                                      .Select(p => p.Address.ToString()).First()
-                             }).ToList();
+                                      .Select(p => p.Address.ToString()).FirstOrDefault()
+                             })
+                .Where(o => o.AddressIP != null)
+                .ToList();
         }
 
         #endregion
@@ -620,7 +631,9 @@ namespace Zenrilin.Library.Network
 
                     if (bytesRead > 0)
                     {
-                        _bufferData.Append(Encoding.Default.GetString(_buffer, 0, bytesRead));
+                        // Latin-1 gives one char per byte and back, so a binary payload, or a character
+                        // split between two reads, is handed on with its bytes unchanged
+                        _bufferData.Append(Encoding.GetEncoding("ISO-8859-1").GetString(_buffer, 0, bytesRead));
                         Array.Clear(_buffer, 0, bytesRead);
 
                         content = _bufferData.ToString();
@@ -639,7 +652,7 @@ namespace Zenrilin.Library.Network
                                 // Raise complete message
                                 if (DataArrival != null)
                                 {
-                                    DataArrival(this, Encoding.Default.GetBytes(data));
+                                    DataArrival(this, Encoding.GetEncoding("ISO-8859-1").GetBytes(data));
                                 }
 
                                 lastIndex = firstIndex + 5;
@@ -673,8 +686,11 @@ namespace Zenrilin.Library.Network
                 }
                 catch
                 {
-                    // Connection lost possibly
-                    Close();
+                    // Connection lost possibly, unless Close itself ended the pending receive
+                    if (State != WinSocketStates.Closing && State != WinSocketStates.Closed)
+                    {
+                        Close();
+                    }
                 }
             }
         }
@@ -704,6 +720,7 @@ namespace Zenrilin.Library.Network
                 if (HandleError != null)
                     HandleError(this, ex.Message, ex.ToString());
 
+                _client.Close();
                 ChangeState(WinSocketStates.Closed);
             }
         }
