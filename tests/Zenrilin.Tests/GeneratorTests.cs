@@ -1,4 +1,7 @@
+using System.Collections;
 using System.Linq;
+using System.Reflection;
+using System.Threading.Tasks;
 using Xunit;
 using Zenrilin.Library.Extensions;
 using Zenrilin.Library.Model;
@@ -53,6 +56,20 @@ namespace Zenrilin.Tests
                 Assert.Equal("34567", string.Concat(generator.Groups[0].Chars.OrderBy(o => o)));
                 Assert.InRange(generator.Stats.Values.Max(), 4, 5);
             }
+        }
+
+        [Fact]
+        public void GroupStartedAgainMayTakeLockedCharacters()
+        {
+            // Only E, T and I are left unlocked (16 units): with any fourth letter no fifth brings
+            // the group up to 56 / 1.15 units, so it must take locked letters once started again.
+            var generator = new CodeGenerator(5, CompetitionType.Letters);
+            foreach (var entity in (IEnumerable)typeof(CodeGenerator).GetField("_randEntities", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(generator))
+                if ("ETI".IndexOf((char)entity.GetType().GetProperty("Char").GetValue(entity)) < 0)
+                    entity.GetType().GetMethod("Increase").Invoke(entity, null);
+
+            Assert.True(Task.Run(() => generator.Generate()).Wait(10000), "Generate did not end");
+            Assert.InRange(generator.Groups[0].Units, 56 / 1.15, 56 * 1.15);
         }
     }
 }

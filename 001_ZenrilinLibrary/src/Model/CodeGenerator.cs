@@ -148,14 +148,14 @@ namespace Zenrilin.Library.Model
                     var tries = 0;
                     // Past 1000 tries a locked character may be taken again; past 2000 the group
                     // starts again, as its first characters leave no room for a balanced group,
-                    // and gives its characters back. From its second start on, its first character
+                    // and gives its characters back. From its second start on, any of its characters
                     // may be a locked one: the unlocked ones may make no balanced group at all.
                     while (true)
                     {
                         c = _chars[_random.Next(_chars.Length)];
                         randEntity = _randEntities.Where(o => o.Char == c).Single();
 
-                        if ((!randEntity.Locked || tries > 1000) && item.AddChar(randEntity.Char))
+                        if ((!randEntity.Locked || tries > 1000 || restarted) && item.AddChar(randEntity.Char))
                             break;
                         if (++tries > 2000)
                         {
