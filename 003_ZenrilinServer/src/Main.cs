@@ -69,7 +69,7 @@ namespace Zenrilin.Server
 		/// <summary>
 		/// States treated as connected when deciding which rows to show.
 		/// </summary>
-		private readonly WinSocketStates[] userStatsAsConnected = new []
+		private readonly WinSocketStates[] userStatesAsConnected = new []
 		                                                          	{
 																		WinSocketStates.Connected,
 																		WinSocketStates.Connecting,
@@ -261,7 +261,7 @@ namespace Zenrilin.Server
                                             // connected for the list, although only Connected gets
                                             // the online icon. With "Show only connected" off
                                             // every row stays listed.
-                                            if (!chbOnlyConnected.Checked || userStatsAsConnected.Contains(user.Socket.State))
+                                            if (!chbOnlyConnected.Checked || userStatesAsConnected.Contains(user.Socket.State))
 				                          	{
 				                          		if (
 				                          			!lvUsers.Items.Cast<EXListViewItem>().Where(o => o == user.ListViewItem).Any()
@@ -652,7 +652,7 @@ namespace Zenrilin.Server
             // upward.
             lvUsers.Items.Clear();
 			if (chbOnlyConnected.Checked)
-				lvUsers.Items.AddRange(Users.Where(o => userStatsAsConnected.Contains(o.Socket.State)).Select(o => o.ListViewItem).ToArray());
+				lvUsers.Items.AddRange(Users.Where(o => userStatesAsConnected.Contains(o.Socket.State)).Select(o => o.ListViewItem).ToArray());
 			else
                 lvUsers.Items.AddRange(Users.Select(o => o.ListViewItem).ToArray());
 		}
