@@ -496,7 +496,7 @@ namespace Zenrilin.Server
 
             // Keys have the form "<type as int>_<item Id>", with Ids 0 to 2 per type, giving the
             // three attempts of each round.
-            var repoterHeader = new[] 
+            var reportHeader = new[] 
             { 
                 string.Format("{0}_{1}", (int)CompetitionType.Letters, 0),
                 string.Format("{0}_{1}", (int)CompetitionType.Letters, 1),
@@ -519,7 +519,7 @@ namespace Zenrilin.Server
                 // line only lines up while that order is Letter, Figure, Mixed. A key with no
                 // report item gives "n\a;n\a"; two items with the same key give two entries and
                 // shift every later column.
-                var competitions = (from cr in repoterHeader
+                var competitions = (from cr in reportHeader
                                     join r in item.Items on cr equals string.Format("{0}_{1}", (int)r.CompetitionType, r.Id) into g
                                     from joined in g.DefaultIfEmpty()
                                     orderby cr
