@@ -109,7 +109,7 @@ namespace Zenrilin.Server
 			for (int i = 1; i <= (Configuration.NumberClients ?? 20); i++)
 			{
 				//Users
-				var item = new EXImageListViewItem(i.ToString(), (Bitmap)ImageResources.Icons["status_offline"].ResizeImage(16, 16));
+				var item = new EXImageListViewItem(i.ToString(), ImageResources.Icons["status_offline"].ResizeImage(16, 16));
 				
 				var user = new User(i, item);
 				// Other handlers cast Tag back to User, so every list item must carry its User.
@@ -153,7 +153,7 @@ namespace Zenrilin.Server
 			Competition.OnCompetitionOpened += Competition_OnCompetitionOpened;
 			Competition.OnCompetitionClosed += Competition_OnCompetitionClosed;
 			Competition.Print += Competition_Print;
-			Competition.OnSelectedSpeed += new Action<User, List<int>>(Competition_OnSelectedSpeed);
+			Competition.OnSelectedSpeed += Competition_OnSelectedSpeed;
 			ResumeLayout();
 		}
 
