@@ -149,8 +149,7 @@ namespace Zenrilin.Server
 
 		private void AddLabel(Control parent, string text, int top)
 		{
-			var label = new Label { Text = text, Location = new Point(10, top + 3), AutoSize = true };
-			parent.Controls.Add(label);
+			parent.Controls.Add(new Label { Text = text, Location = new Point(10, top + 3), AutoSize = true });
 		}
 
 		private void InitializeComponent()
