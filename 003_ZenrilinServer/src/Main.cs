@@ -69,7 +69,7 @@ namespace Zenrilin.Server
 		/// <summary>
 		/// States treated as connected when deciding which rows to show.
 		/// </summary>
-		private readonly WinSocketStates[] userStatsAsConnected = new []
+		private readonly WinSocketStates[] userStatesAsConnected = new []
 		                                                          	{
 																		WinSocketStates.Connected,
 																		WinSocketStates.Connecting,
@@ -109,7 +109,7 @@ namespace Zenrilin.Server
 			for (int i = 1; i <= (Configuration.NumberClients ?? 20); i++)
 			{
 				//Users
-				var item = new EXImageListViewItem(i.ToString(), (Bitmap)ImageResources.Icons["status_offline"].ResizeImage(16, 16));
+				var item = new EXImageListViewItem(i.ToString(), ImageResources.Icons["status_offline"].ResizeImage(16, 16));
 				
 				var user = new User(i, item);
 				// Other handlers cast Tag back to User, so every list item must carry its User.
@@ -153,7 +153,7 @@ namespace Zenrilin.Server
 			Competition.OnCompetitionOpened += Competition_OnCompetitionOpened;
 			Competition.OnCompetitionClosed += Competition_OnCompetitionClosed;
 			Competition.Print += Competition_Print;
-			Competition.OnSelectedSpeed += new Action<User, List<int>>(Competition_OnSelectedSpeed);
+			Competition.OnSelectedSpeed += Competition_OnSelectedSpeed;
 			ResumeLayout();
 		}
 
@@ -261,7 +261,7 @@ namespace Zenrilin.Server
                                             // connected for the list, although only Connected gets
                                             // the online icon. With "Show only connected" off
                                             // every row stays listed.
-                                            if (!chbOnlyConnected.Checked || userStatsAsConnected.Contains(user.Socket.State))
+                                            if (!chbOnlyConnected.Checked || userStatesAsConnected.Contains(user.Socket.State))
 				                          	{
 				                          		if (
 				                          			!lvUsers.Items.Cast<EXListViewItem>().Where(o => o == user.ListViewItem).Any()
@@ -496,7 +496,7 @@ namespace Zenrilin.Server
 
             // Keys have the form "<type as int>_<item Id>", with Ids 0 to 2 per type, giving the
             // three attempts of each round.
-            var repoterHeader = new[] 
+            var reportHeader = new[] 
             { 
                 string.Format("{0}_{1}", (int)CompetitionType.Letters, 0),
                 string.Format("{0}_{1}", (int)CompetitionType.Letters, 1),
@@ -519,7 +519,7 @@ namespace Zenrilin.Server
                 // line only lines up while that order is Letter, Figure, Mixed. A key with no
                 // report item gives "n\a;n\a"; two items with the same key give two entries and
                 // shift every later column.
-                var competitions = (from cr in repoterHeader
+                var competitions = (from cr in reportHeader
                                     join r in item.Items on cr equals string.Format("{0}_{1}", (int)r.CompetitionType, r.Id) into g
                                     from joined in g.DefaultIfEmpty()
                                     orderby cr
@@ -652,7 +652,7 @@ namespace Zenrilin.Server
             // upward.
             lvUsers.Items.Clear();
 			if (chbOnlyConnected.Checked)
-				lvUsers.Items.AddRange(Users.Where(o => userStatsAsConnected.Contains(o.Socket.State)).Select(o => o.ListViewItem).ToArray());
+				lvUsers.Items.AddRange(Users.Where(o => userStatesAsConnected.Contains(o.Socket.State)).Select(o => o.ListViewItem).ToArray());
 			else
                 lvUsers.Items.AddRange(Users.Select(o => o.ListViewItem).ToArray());
 		}
