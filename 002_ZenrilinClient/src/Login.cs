@@ -18,14 +18,14 @@ namespace Zenrilin.Client
         {
             InitializeComponent();
 
-            ((ComboBox)cmbCountry).Items.Clear();
-            ((ComboBox)cmbCountry).Items.Add(new CountryDropDownItem { RegionId = string.Empty, Title = "" });
+            cmbCountry.Items.Clear();
+            cmbCountry.Items.Add(new CountryDropDownItem { RegionId = string.Empty, Title = "" });
             // The leading item has an empty RegionId, so the country check rejects it until a real
             // country is picked.
             foreach (CountryDropDownItem item in Country.GetCountries())
-                ((ComboBox)cmbCountry).Items.Add(item);
+                cmbCountry.Items.Add(item);
 
-            ((ComboBox)cmbCountry).SelectedIndex = 0;
+            cmbCountry.SelectedIndex = 0;
 
             cmbCategory.DataSource = UserCategory.GetFromEnums(true, true);
             cmbCategory.DisplayMember = "Title";
@@ -50,7 +50,7 @@ namespace Zenrilin.Client
                 User = new User
                 {
                     Name = txtName.Text.ToUpper().Trim(),
-                    Country = ((ComboBox)cmbCountry).SelectedItem as Country,
+                    Country = cmbCountry.SelectedItem as Country,
                     Category = (UserCategories)((UserCategory)cmbCategory.SelectedItem).CategoryId
                 };
 
@@ -192,8 +192,8 @@ namespace Zenrilin.Client
                 row.Group = group;
                 row.SubItems.Add(user.Name);
                 // The flag key is the lowercase region id at size 16, scaled to 18x18.
-                var flag = ((Image)ImageResources.Flags[((Country)user.Country).RegionId.ToLower(), 16]).ResizeImage(18, 18);
-                var country = new EXImageListViewSubItem(((Country)user.Country).Title, flag);
+                var flag = ImageResources.Flags[user.Country.RegionId.ToLower(), 16].ResizeImage(18, 18);
+                var country = new EXImageListViewSubItem(user.Country.Title, flag);
                 row.SubItems.Add(country);
 
                 prevCategory = user.Category.Title;
@@ -213,7 +213,7 @@ namespace Zenrilin.Client
                     {
                         txtName.Text = user.Name;
                         cmbCategory.SelectedItem = user.Category;
-                        ((ComboBox)cmbCountry).SelectedItem = ((ComboBox)cmbCountry).Items.Cast<CountryDropDownItem>().Where(o => ((Country)o).RegionId == ((Country)user.Country).RegionId).SingleOrDefault();
+                        cmbCountry.SelectedItem = cmbCountry.Items.Cast<CountryDropDownItem>().Where(o => o.RegionId == user.Country.RegionId).SingleOrDefault();
 
                         return;
                     }
@@ -221,7 +221,7 @@ namespace Zenrilin.Client
 
                 txtName.Text = string.Empty;
                 cmbCategory.SelectedItem = null;
-                ((ComboBox)cmbCountry).SelectedItem = null;
+                cmbCountry.SelectedItem = null;
             }
             catch { }
         }
