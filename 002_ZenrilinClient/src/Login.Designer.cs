@@ -78,7 +78,7 @@ namespace Zenrilin.Client
             resources.ApplyResources(this.btnLogin, "btnLogin");
             this.btnLogin.Name = "btnLogin";
             this.btnLogin.UseVisualStyleBackColor = true;
-            this.btnLogin.Click += new System.EventHandler(this.Button1_Click);
+            this.btnLogin.Click += new System.EventHandler(this.BtnLogin_Click);
 
             this.Validator.BlinkStyle = System.Windows.Forms.ErrorBlinkStyle.NeverBlink;
             this.Validator.ContainerControl = this;

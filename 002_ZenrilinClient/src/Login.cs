@@ -41,7 +41,7 @@ namespace Zenrilin.Client
             }
         }
 
-        private void Button1_Click(object sender, EventArgs e)
+        private void BtnLogin_Click(object sender, EventArgs e)
         {
             // This runs every child's Validating handler. If any cancels, User stays unset and the
             // form stays open.
