@@ -149,8 +149,7 @@ namespace Zenrilin.Client
 			{
 				Main._hook.Start();
 			}
-			ApplicationMode applicationMode = Program.ApplicationMode;
-			ApplicationType appType = (applicationMode == ApplicationMode.Personal) ? ApplicationType.Home : ApplicationType.Client;
+			ApplicationType appType = (Program.ApplicationMode == ApplicationMode.Personal) ? ApplicationType.Home : ApplicationType.Client;
 			this.Text = string.Format("{0} ({1})", StringExtensions.GetApplicationTitle(), StringExtensions.GetVersion(appType));
 			this.reportDirectoryPath = Path.Combine(Application.StartupPath, "Reports");
 			this.HasWriteAccessToFolder = FileExtensions.HasWriteAccessToFolder(Path.Combine(this.reportDirectoryPath, "test.dat"), System.Security.Permissions.FileIOPermissionAccess.Write);
@@ -236,9 +235,7 @@ namespace Zenrilin.Client
 				{
 					return;
 				}
-				ApplicationMode applicationMode = Program.ApplicationMode;
-
-				if (applicationMode == ApplicationMode.Personal)
+				if (Program.ApplicationMode == ApplicationMode.Personal)
 				{
 					this.trainingMode = new FrmTrainingMode();
 					trainingMode.OnExit += this.UserConfig_OnExit;
@@ -344,8 +341,7 @@ namespace Zenrilin.Client
 		/// </summary>
 		private void User_OnCommand(User user, UserCommand command)
 		{
-			UserCommandType command2 = command.Command;
-			switch (command2)
+			switch (command.Command)
 			{
 			case UserCommandType.Identyfication:
 				{
