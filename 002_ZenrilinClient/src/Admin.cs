@@ -53,10 +53,10 @@ namespace Zenrilin.Client
             Step = AdminSteps.Login;
         }
 
-        private void RaiseAdminResult(AdminStepResult result, string obj)
+        private void RaiseAdminResult(AdminStepResult result, string value)
         {
             if (OnAdminResult != null)
-                OnAdminResult(this, result, obj);
+                OnAdminResult(this, result, value);
         }
 
         private void BtnLogin_Click(object sender, EventArgs e)

@@ -188,9 +188,9 @@ namespace Zenrilin.Client
 		{
 		}
 
-		private void VirtualUser_OnUserStateChanged(User obj)
+		private void VirtualUser_OnUserStateChanged(User user)
 		{
-			if (obj.State == UserStates.StandBy)
+			if (user.State == UserStates.StandBy)
 			{
 				this.VirtualCompetition.Start(new CompetitionType[]
 				{
@@ -306,16 +306,16 @@ namespace Zenrilin.Client
 
 		private List<CompetitionReport> Report { get; set; }
 
-		private void User_OnDisconnected(User obj)
+		private void User_OnDisconnected(User user)
 		{
 		}
 
-		private void User_OnUserStateChanged(User obj)
+		private void User_OnUserStateChanged(User user)
 		{
-			this.SendState(obj.State);
+			this.SendState(user.State);
 		}
 
-		private void User_OnNetworkStateChanged(User obj)
+		private void User_OnNetworkStateChanged(User user)
 		{
 			try
 			{
@@ -323,7 +323,7 @@ namespace Zenrilin.Client
 				{
 					// ConnectTimer_Tick stops the timer after one attempt. This restart, with the
 					// 5000 ms interval, is what schedules the next attempt after a disconnect.
-					if (obj.Socket.State == WinSocketStates.Closed)
+					if (user.Socket.State == WinSocketStates.Closed)
 					{
 						this.connectTimer.Start();
 					}
@@ -980,12 +980,12 @@ namespace Zenrilin.Client
 			}));
 		}
 
-		private void Admin_OnAdminResult(Admin form, AdminStepResult result, string obj)
+		private void Admin_OnAdminResult(Admin form, AdminStepResult result, string value)
 		{
 			switch (result)
 			{
 			case AdminStepResult.Login:
-				if (obj == base.Configuration.ClientPassword)
+				if (value == base.Configuration.ClientPassword)
 				{
 					form.Step = AdminSteps.Tools;
 					form.IsSystemWindowsLock = Main._hook.IsSystemLock;
