@@ -455,7 +455,7 @@ namespace Zenrilin.Client
 			}
 		}
 
-		private void SetLocalDateTime(ConfiguractionResult dateTime)
+		private void SetLocalDateTime(ConfiguractionResult config)
 		{
 			try
 			{
@@ -463,9 +463,9 @@ namespace Zenrilin.Client
 				// for example, 90 s apart triggers it and 30 s does not. SetSystemTime takes UTC,
 				// so the server's local time is converted first. Milliseconds and the day of week
 				// stay zero, and any failure is ignored.
-				if (Math.Abs(dateTime.ServerDateTime.Subtract(DateTime.Now).TotalSeconds) > 60.0)
+				if (Math.Abs(config.ServerDateTime.Subtract(DateTime.Now).TotalSeconds) > 60.0)
 				{
-					DateTime utc = dateTime.ServerDateTime.ToUniversalTime();
+					DateTime utc = config.ServerDateTime.ToUniversalTime();
 					WinApiExtensions.SYSTEMTIME st = default(WinApiExtensions.SYSTEMTIME);
 					st.wYear = (short)utc.Year;
 					st.wMonth = (short)utc.Month;
