@@ -454,9 +454,9 @@ namespace Zenrilin.Client
 
             // Runs both when this button is checked and when it is unchecked. The lock in
             // SetFilterControls absorbs calls made while the filter is being rebuilt.
-            var itemType = DataReport.Where(o => o.UserId == User.UserId).Single();
+            var report = DataReport.Where(o => o.UserId == User.UserId).Single();
 
-            SetFilterControls(itemType, CompetitionType.Letters);
+            SetFilterControls(report, CompetitionType.Letters);
 
             Log.Write(LogLevel.Debug, "rbCompetitionType1_CheckedChanged() Stop", new object[] { });
         }
@@ -465,9 +465,9 @@ namespace Zenrilin.Client
         {
             Log.Write(LogLevel.Debug, "rbCompetitionType2_CheckedChanged() Start", new object[] { });
 
-            var itemType = DataReport.Where(o => o.UserId == User.UserId).Single();
+            var report = DataReport.Where(o => o.UserId == User.UserId).Single();
 
-            SetFilterControls(itemType, CompetitionType.Digits);
+            SetFilterControls(report, CompetitionType.Digits);
 
             Log.Write(LogLevel.Debug, "rbCompetitionType2_CheckedChanged() Stop", new object[] { });
         }
@@ -476,9 +476,9 @@ namespace Zenrilin.Client
         {
             Log.Write(LogLevel.Debug, "rbCompetitionType3_CheckedChanged() Start", new object[] { });
 
-            var itemType = DataReport.Where(o => o.UserId == User.UserId).Single();
+            var report = DataReport.Where(o => o.UserId == User.UserId).Single();
 
-            SetFilterControls(itemType, CompetitionType.Mixed);
+            SetFilterControls(report, CompetitionType.Mixed);
 
             Log.Write(LogLevel.Debug, "rbCompetitionType3_CheckedChanged() Stop", new object[] { });
         }
