@@ -254,14 +254,13 @@ namespace Zenrilin.Client
                 // so "Total:" lands under the differences column and the sum under the error
                 // column.
                 this.lvDetailsResults.Items.Add("");
-                var itemData = new System.Windows.Forms.ListViewItem("");
-                var itemToto = this.lvDetailsResults.Items.Add(itemData);
-                itemToto.Font = fontPoints;
-                itemToto.UseItemStyleForSubItems = false;
-                itemToto.SubItems.Add("");
-                itemToto.SubItems.Add("");
-                itemToto.SubItems.Add("Total:", foreColorCell, Color.Transparent, fontBoldPoints);
-                itemToto.SubItems.Add(reportItem.ErrorCount.ToString(), foreColorCell, backroundMarkCell, fontBoldPoints);
+                var itemTotal = this.lvDetailsResults.Items.Add(new System.Windows.Forms.ListViewItem(""));
+                itemTotal.Font = fontPoints;
+                itemTotal.UseItemStyleForSubItems = false;
+                itemTotal.SubItems.Add("");
+                itemTotal.SubItems.Add("");
+                itemTotal.SubItems.Add("Total:", foreColorCell, Color.Transparent, fontBoldPoints);
+                itemTotal.SubItems.Add(reportItem.ErrorCount.ToString(), foreColorCell, backroundMarkCell, fontBoldPoints);
             }
             catch { }
             Log.Write(LogLevel.Debug, "ShowMainReport() Stop", new object[] { });
