@@ -1062,12 +1062,12 @@ namespace Zenrilin.Client
 		/// <summary>
 		/// The debug panel buttons call the answer and speed steps directly for Mixed.
 		/// </summary>
-		private void Button1_Click(object sender, EventArgs e)
+		private void Button4_Click(object sender, EventArgs e)
 		{
 			this.Answer(CompetitionType.Mixed);
 		}
 
-		private void Button2_Click(object sender, EventArgs e)
+		private void Button3_Click(object sender, EventArgs e)
 		{
 			this.SelectSpeed(CompetitionType.Mixed);
 		}
@@ -1082,7 +1082,7 @@ namespace Zenrilin.Client
 			this.Restart();
 		}
 
-		private void Button1_Click_1(object sender, EventArgs e)
+		private void Button1_Click(object sender, EventArgs e)
 		{
 			this.User.Socket.Close();
 		}
@@ -1090,7 +1090,7 @@ namespace Zenrilin.Client
 		/// <summary>
 		/// This opens a test answer form with fixed speeds, and the entered data is not used.
 		/// </summary>
-		private void Button2_Click_1(object sender, EventArgs e)
+		private void Button2_Click(object sender, EventArgs e)
 		{
 			this.answerForm = new Answer();
 			this.answerForm.CompetitionType = CompetitionType.Letters;
@@ -1276,11 +1276,11 @@ namespace Zenrilin.Client
 			resources.ApplyResources(this.button3, "button3");
 			this.button3.Name = "button3";
 			this.button3.UseVisualStyleBackColor = true;
-			this.button3.Click += this.Button2_Click;
+			this.button3.Click += this.Button3_Click;
 			resources.ApplyResources(this.button4, "button4");
 			this.button4.Name = "button4";
 			this.button4.UseVisualStyleBackColor = true;
-			this.button4.Click += this.Button1_Click;
+			this.button4.Click += this.Button4_Click;
 			resources.ApplyResources(this.button5, "button5");
 			this.button5.Name = "button5";
 			this.button5.UseVisualStyleBackColor = true;
@@ -1295,11 +1295,11 @@ namespace Zenrilin.Client
 			resources.ApplyResources(this.button2, "button2");
 			this.button2.Name = "button2";
 			this.button2.UseVisualStyleBackColor = true;
-			this.button2.Click += this.Button2_Click_1;
+			this.button2.Click += this.Button2_Click;
 			resources.ApplyResources(this.button1, "button1");
 			this.button1.Name = "button1";
 			this.button1.UseVisualStyleBackColor = true;
-			this.button1.Click += this.Button1_Click_1;
+			this.button1.Click += this.Button1_Click;
 			resources.ApplyResources(this.btnExit, "btnExit");
 			this.btnExit.ForeColor = SystemColors.ButtonFace;
 			this.btnExit.Name = "btnExit";
