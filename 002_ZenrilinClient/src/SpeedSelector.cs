@@ -112,7 +112,7 @@ namespace Zenrilin.Client
     {
       InitializeComponent();
       // The exit button is visible only in Personal mode.
-      btnExit.Visible = Program.ApplicationMode == ApplicationMode.Personal ? true : false;
+      btnExit.Visible = Program.ApplicationMode == ApplicationMode.Personal;
      
     }
 
