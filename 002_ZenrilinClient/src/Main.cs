@@ -149,8 +149,7 @@ namespace Zenrilin.Client
 			{
 				Main._hook.Start();
 			}
-			ApplicationMode applicationMode = Program.ApplicationMode;
-			ApplicationType appType = (applicationMode == ApplicationMode.Personal) ? ApplicationType.Home : ApplicationType.Client;
+			ApplicationType appType = (Program.ApplicationMode == ApplicationMode.Personal) ? ApplicationType.Home : ApplicationType.Client;
 			this.Text = string.Format("{0} ({1})", StringExtensions.GetApplicationTitle(), StringExtensions.GetVersion(appType));
 			this.reportDirectoryPath = Path.Combine(Application.StartupPath, "Reports");
 			this.HasWriteAccessToFolder = FileExtensions.HasWriteAccessToFolder(Path.Combine(this.reportDirectoryPath, "test.dat"), System.Security.Permissions.FileIOPermissionAccess.Write);
@@ -189,9 +188,9 @@ namespace Zenrilin.Client
 		{
 		}
 
-		private void VirtualUser_OnUserStateChanged(User obj)
+		private void VirtualUser_OnUserStateChanged(User user)
 		{
-			if (obj.State == UserStates.StandBy)
+			if (user.State == UserStates.StandBy)
 			{
 				this.VirtualCompetition.Start(new CompetitionType[]
 				{
@@ -236,9 +235,7 @@ namespace Zenrilin.Client
 				{
 					return;
 				}
-				ApplicationMode applicationMode = Program.ApplicationMode;
-
-				if (applicationMode == ApplicationMode.Personal)
+				if (Program.ApplicationMode == ApplicationMode.Personal)
 				{
 					this.trainingMode = new FrmTrainingMode();
 					trainingMode.OnExit += this.UserConfig_OnExit;
@@ -309,16 +306,16 @@ namespace Zenrilin.Client
 
 		private List<CompetitionReport> Report { get; set; }
 
-		private void User_OnDisconnected(User obj)
+		private void User_OnDisconnected(User user)
 		{
 		}
 
-		private void User_OnUserStateChanged(User obj)
+		private void User_OnUserStateChanged(User user)
 		{
-			this.SendState(obj.State);
+			this.SendState(user.State);
 		}
 
-		private void User_OnNetworkStateChanged(User obj)
+		private void User_OnNetworkStateChanged(User user)
 		{
 			try
 			{
@@ -326,7 +323,7 @@ namespace Zenrilin.Client
 				{
 					// ConnectTimer_Tick stops the timer after one attempt. This restart, with the
 					// 5000 ms interval, is what schedules the next attempt after a disconnect.
-					if (obj.Socket.State == WinSocketStates.Closed)
+					if (user.Socket.State == WinSocketStates.Closed)
 					{
 						this.connectTimer.Start();
 					}
@@ -344,8 +341,7 @@ namespace Zenrilin.Client
 		/// </summary>
 		private void User_OnCommand(User user, UserCommand command)
 		{
-			UserCommandType command2 = command.Command;
-			switch (command2)
+			switch (command.Command)
 			{
 			case UserCommandType.Identyfication:
 				{
@@ -459,7 +455,7 @@ namespace Zenrilin.Client
 			}
 		}
 
-		private void SetLocalDateTime(ConfiguractionResult dateTime)
+		private void SetLocalDateTime(ConfiguractionResult config)
 		{
 			try
 			{
@@ -467,9 +463,9 @@ namespace Zenrilin.Client
 				// for example, 90 s apart triggers it and 30 s does not. SetSystemTime takes UTC,
 				// so the server's local time is converted first. Milliseconds and the day of week
 				// stay zero, and any failure is ignored.
-				if (Math.Abs(dateTime.ServerDateTime.Subtract(DateTime.Now).TotalSeconds) > 60.0)
+				if (Math.Abs(config.ServerDateTime.Subtract(DateTime.Now).TotalSeconds) > 60.0)
 				{
-					DateTime utc = dateTime.ServerDateTime.ToUniversalTime();
+					DateTime utc = config.ServerDateTime.ToUniversalTime();
 					WinApiExtensions.SYSTEMTIME st = default(WinApiExtensions.SYSTEMTIME);
 					st.wYear = (short)utc.Year;
 					st.wMonth = (short)utc.Month;
@@ -984,12 +980,12 @@ namespace Zenrilin.Client
 			}));
 		}
 
-		private void Admin_OnAdminResult(Admin form, AdminStepResult result, string obj)
+		private void Admin_OnAdminResult(Admin form, AdminStepResult result, string value)
 		{
 			switch (result)
 			{
 			case AdminStepResult.Login:
-				if (obj == base.Configuration.ClientPassword)
+				if (value == base.Configuration.ClientPassword)
 				{
 					form.Step = AdminSteps.Tools;
 					form.IsSystemWindowsLock = Main._hook.IsSystemLock;
@@ -1066,12 +1062,12 @@ namespace Zenrilin.Client
 		/// <summary>
 		/// The debug panel buttons call the answer and speed steps directly for Mixed.
 		/// </summary>
-		private void Button1_Click(object sender, EventArgs e)
+		private void Button4_Click(object sender, EventArgs e)
 		{
 			this.Answer(CompetitionType.Mixed);
 		}
 
-		private void Button2_Click(object sender, EventArgs e)
+		private void Button3_Click(object sender, EventArgs e)
 		{
 			this.SelectSpeed(CompetitionType.Mixed);
 		}
@@ -1086,7 +1082,7 @@ namespace Zenrilin.Client
 			this.Restart();
 		}
 
-		private void Button1_Click_1(object sender, EventArgs e)
+		private void Button1_Click(object sender, EventArgs e)
 		{
 			this.User.Socket.Close();
 		}
@@ -1094,7 +1090,7 @@ namespace Zenrilin.Client
 		/// <summary>
 		/// This opens a test answer form with fixed speeds, and the entered data is not used.
 		/// </summary>
-		private void Button2_Click_1(object sender, EventArgs e)
+		private void Button2_Click(object sender, EventArgs e)
 		{
 			this.answerForm = new Answer();
 			this.answerForm.CompetitionType = CompetitionType.Letters;
@@ -1280,11 +1276,11 @@ namespace Zenrilin.Client
 			resources.ApplyResources(this.button3, "button3");
 			this.button3.Name = "button3";
 			this.button3.UseVisualStyleBackColor = true;
-			this.button3.Click += this.Button2_Click;
+			this.button3.Click += this.Button3_Click;
 			resources.ApplyResources(this.button4, "button4");
 			this.button4.Name = "button4";
 			this.button4.UseVisualStyleBackColor = true;
-			this.button4.Click += this.Button1_Click;
+			this.button4.Click += this.Button4_Click;
 			resources.ApplyResources(this.button5, "button5");
 			this.button5.Name = "button5";
 			this.button5.UseVisualStyleBackColor = true;
@@ -1299,11 +1295,11 @@ namespace Zenrilin.Client
 			resources.ApplyResources(this.button2, "button2");
 			this.button2.Name = "button2";
 			this.button2.UseVisualStyleBackColor = true;
-			this.button2.Click += this.Button2_Click_1;
+			this.button2.Click += this.Button2_Click;
 			resources.ApplyResources(this.button1, "button1");
 			this.button1.Name = "button1";
 			this.button1.UseVisualStyleBackColor = true;
-			this.button1.Click += this.Button1_Click_1;
+			this.button1.Click += this.Button1_Click;
 			resources.ApplyResources(this.btnExit, "btnExit");
 			this.btnExit.ForeColor = SystemColors.ButtonFace;
 			this.btnExit.Name = "btnExit";

@@ -254,14 +254,13 @@ namespace Zenrilin.Client
                 // so "Total:" lands under the differences column and the sum under the error
                 // column.
                 this.lvDetailsResults.Items.Add("");
-                var itemData = new System.Windows.Forms.ListViewItem("");
-                var itemToto = this.lvDetailsResults.Items.Add(itemData);
-                itemToto.Font = fontPoints;
-                itemToto.UseItemStyleForSubItems = false;
-                itemToto.SubItems.Add("");
-                itemToto.SubItems.Add("");
-                itemToto.SubItems.Add("Total:", foreColorCell, Color.Transparent, fontBoldPoints);
-                itemToto.SubItems.Add(reportItem.ErrorCount.ToString(), foreColorCell, backroundMarkCell, fontBoldPoints);
+                var itemTotal = this.lvDetailsResults.Items.Add(new System.Windows.Forms.ListViewItem(""));
+                itemTotal.Font = fontPoints;
+                itemTotal.UseItemStyleForSubItems = false;
+                itemTotal.SubItems.Add("");
+                itemTotal.SubItems.Add("");
+                itemTotal.SubItems.Add("Total:", foreColorCell, Color.Transparent, fontBoldPoints);
+                itemTotal.SubItems.Add(reportItem.ErrorCount.ToString(), foreColorCell, backroundMarkCell, fontBoldPoints);
             }
             catch { }
             Log.Write(LogLevel.Debug, "ShowMainReport() Stop", new object[] { });
@@ -454,9 +453,9 @@ namespace Zenrilin.Client
 
             // Runs both when this button is checked and when it is unchecked. The lock in
             // SetFilterControls absorbs calls made while the filter is being rebuilt.
-            var itemType = DataReport.Where(o => o.UserId == User.UserId).Single();
+            var report = DataReport.Where(o => o.UserId == User.UserId).Single();
 
-            SetFilterControls(itemType, CompetitionType.Letters);
+            SetFilterControls(report, CompetitionType.Letters);
 
             Log.Write(LogLevel.Debug, "rbCompetitionType1_CheckedChanged() Stop", new object[] { });
         }
@@ -465,9 +464,9 @@ namespace Zenrilin.Client
         {
             Log.Write(LogLevel.Debug, "rbCompetitionType2_CheckedChanged() Start", new object[] { });
 
-            var itemType = DataReport.Where(o => o.UserId == User.UserId).Single();
+            var report = DataReport.Where(o => o.UserId == User.UserId).Single();
 
-            SetFilterControls(itemType, CompetitionType.Digits);
+            SetFilterControls(report, CompetitionType.Digits);
 
             Log.Write(LogLevel.Debug, "rbCompetitionType2_CheckedChanged() Stop", new object[] { });
         }
@@ -476,9 +475,9 @@ namespace Zenrilin.Client
         {
             Log.Write(LogLevel.Debug, "rbCompetitionType3_CheckedChanged() Start", new object[] { });
 
-            var itemType = DataReport.Where(o => o.UserId == User.UserId).Single();
+            var report = DataReport.Where(o => o.UserId == User.UserId).Single();
 
-            SetFilterControls(itemType, CompetitionType.Mixed);
+            SetFilterControls(report, CompetitionType.Mixed);
 
             Log.Write(LogLevel.Debug, "rbCompetitionType3_CheckedChanged() Stop", new object[] { });
         }
