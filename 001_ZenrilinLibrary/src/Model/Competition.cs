@@ -19,7 +19,7 @@ namespace Zenrilin.Library.Model
         int counter;
 
         object monitor = new object();
-        object obj = new object();
+        object syncRoot = new object();
 
         Thread competitionThread;
 
@@ -242,16 +242,16 @@ namespace Zenrilin.Library.Model
 
         private void Next(User user)
         {
-            lock (obj)
+            lock (syncRoot)
             {
                 usersStepComplete.Add(user);
-                Monitor.Pulse(obj);
+                Monitor.Pulse(syncRoot);
             }
         }
 
         private void DoWork()
         {
-            lock (obj)
+            lock (syncRoot)
             {
                 counter = UsersInStep.Count;
                 while (true)
@@ -273,7 +273,7 @@ namespace Zenrilin.Library.Model
                         break;
                     }
 
-                    Monitor.Wait(obj);
+                    Monitor.Wait(syncRoot);
                     counter = usersStepComplete.Count;
                 }
                 // The Complete step raises it itself, after the users are told.
@@ -387,13 +387,13 @@ namespace Zenrilin.Library.Model
 
         private void Exclude(User user)
         {
-            lock (obj)
+            lock (syncRoot)
             {
                 usersStepComplete.Remove(user);
                 // New lists, so a step thread still looping over the old ones is not disturbed.
                 Users = Users.Where(o => o != user).ToList();
                 UsersInStep = UsersInStep.Where(o => o != user).ToList();
-                Monitor.Pulse(obj);
+                Monitor.Pulse(syncRoot);
             }
         }
 
