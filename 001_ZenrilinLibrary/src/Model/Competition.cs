@@ -100,11 +100,11 @@ namespace Zenrilin.Library.Model
 
         #region constructors
 
-        public Competition(IEnumerable<User> users, ICompetitionConfiguration configurtion)
+        public Competition(IEnumerable<User> users, ICompetitionConfiguration configuration)
         {
             allUsers = users.ToList();
 
-            Configuration = configurtion;
+            Configuration = configuration;
             foreach (var user in users)
             {
                 user.OnConnected += User_OnConnected;
