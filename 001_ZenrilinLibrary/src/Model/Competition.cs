@@ -473,65 +473,65 @@ namespace Zenrilin.Library.Model
             LogWrite(LogLevel.Info, "Wygenerowano tablicę znaków morsa");
         }
 
-        private void User_OnNetworkStateChanged(User obj)
+        private void User_OnNetworkStateChanged(User user)
         {
-            UserChangeState(obj);
+            UserChangeState(user);
         }
 
-        private void User_OnCommand(User obj, UserCommand command)
+        private void User_OnCommand(User user, UserCommand command)
         {
-            lock (obj)
+            lock (user)
             {
                 try
                 {
-                    LogWrite(LogLevel.Info, string.Format("Odebrano polecenie: {0}, IP: {1}, Data: {2}", command.Command, obj.Socket.RemoteAddressIpAndPort, command.AdditionalData));
+                    LogWrite(LogLevel.Info, string.Format("Odebrano polecenie: {0}, IP: {1}, Data: {2}", command.Command, user.Socket.RemoteAddressIpAndPort, command.AdditionalData));
                     switch (command.Command)
                     {
                         case UserCommandType.LoginResult:
-                            obj.Name = ((LoginResult)command.AdditionalData).Name;
-                            obj.Country = ((LoginResult)command.AdditionalData).Country;
-                            obj.Category = ((LoginResult)command.AdditionalData).Category;
-                            NextStep(obj);
+                            user.Name = ((LoginResult)command.AdditionalData).Name;
+                            user.Country = ((LoginResult)command.AdditionalData).Country;
+                            user.Category = ((LoginResult)command.AdditionalData).Category;
+                            NextStep(user);
                             break;
                         case UserCommandType.SelectSpeedResult:
                             var selectSpeedResult = (SelectSpeedResult)command.AdditionalData;
-                            obj.SpeedReceiving[selectSpeedResult.CompetitionType] = selectSpeedResult.SelectedSpeeds;
+                            user.SpeedReceiving[selectSpeedResult.CompetitionType] = selectSpeedResult.SelectedSpeeds;
 
                             if (OnSelectedSpeed != null)
-                                OnSelectedSpeed(obj, selectSpeedResult.SelectedSpeeds);
-                            NextStep(obj);
+                                OnSelectedSpeed(user, selectSpeedResult.SelectedSpeeds);
+                            NextStep(user);
                             break;
                         case UserCommandType.ResponseResult:
-                            obj.ResponseResult[obj.CompetitionType] = (List<MorseData>)command.AdditionalData;
-                            obj.Report = CalculateUserPoints(obj, obj.ResponseResult);
-                            WriteReportToFile(obj.Report);
-                            NextStep(obj);
+                            user.ResponseResult[user.CompetitionType] = (List<MorseData>)command.AdditionalData;
+                            user.Report = CalculateUserPoints(user, user.ResponseResult);
+                            WriteReportToFile(user.Report);
+                            NextStep(user);
                             break;
                         case UserCommandType.Identyfication:
                             var idObject = command.AdditionalData as UserIdentificationObject;
                             if (idObject != null)
                             {
-                                obj.AppVersion = idObject.ApplicationVersion;
+                                user.AppVersion = idObject.ApplicationVersion;
                                 if (!idObject.WriteAccessToReportFoler)
                                 {
-                                    LogWrite(LogLevel.Warning, string.Format("Uwaga. Klient IP: {0} brak uprawnień do zapisu w folderze Reports", obj.Socket.RemoteAddressIpAndPort));
+                                    LogWrite(LogLevel.Warning, string.Format("Uwaga. Klient IP: {0} brak uprawnień do zapisu w folderze Reports", user.Socket.RemoteAddressIpAndPort));
                                 }
                             }
                             break;
                         case UserCommandType.StatusResult:
-                            obj.State = (UserStates)command.AdditionalData;
-                            switch (obj.State)
+                            user.State = (UserStates)command.AdditionalData;
+                            switch (user.State)
                             {
                                 case UserStates.Identified:
-                                    SendConfiguration(obj);
+                                    SendConfiguration(user);
                                     break;
                                 case UserStates.ConfigureComplete:
-                                    obj.SendCommand(new UserCommand() { Command = UserCommandType.Status });
+                                    user.SendCommand(new UserCommand() { Command = UserCommandType.Status });
                                     break;
                                 case UserStates.ReceivingCompleted:
                                 case UserStates.PrepareSoundCompleted:
                                 case UserStates.OfficialScoresCompleted:
-                                    NextStep(obj);
+                                    NextStep(user);
                                     break;
                                 default:
                                     break;
@@ -541,11 +541,11 @@ namespace Zenrilin.Library.Model
                             var cheatRequestData = command.AdditionalData as CheatCommandRequestData;
                             if (cheatRequestData != null && isDebug)
                             {
-                                Cheat_GetMorseData(obj, cheatRequestData);
+                                Cheat_GetMorseData(user, cheatRequestData);
                             }
                             break;
                     }
-                    UserChangeState(obj);
+                    UserChangeState(user);
                 }
                 catch (Exception x)
                 {
@@ -554,36 +554,36 @@ namespace Zenrilin.Library.Model
             }
         }
 
-        private void User_OnDisconnected(User obj)
+        private void User_OnDisconnected(User user)
         {
-            LogWrite(LogLevel.Info, "Utrata połączenia z klientem IP: {0}", obj.Socket.RemoteAddressIpAndPort);
-            UserChangeState(obj);
+            LogWrite(LogLevel.Info, "Utrata połączenia z klientem IP: {0}", user.Socket.RemoteAddressIpAndPort);
+            UserChangeState(user);
             if (CurrentStep != CompetitionSteps.Complete && CurrentStep != CompetitionSteps.Unknown)
             {
-                ExcludeUser(obj); 
+                ExcludeUser(user); 
             }
         }
 
-        private void User_OnConnected(User obj)
+        private void User_OnConnected(User user)
         {
-            if (obj.State == UserStates.Unknown)
+            if (user.State == UserStates.Unknown)
             {
-                obj.SendCommand(new UserCommand() { Command = UserCommandType.Identyfication, AdditionalData = obj.UserId });
+                user.SendCommand(new UserCommand() { Command = UserCommandType.Identyfication, AdditionalData = user.UserId });
             }
-            LogWrite(LogLevel.Info, "Klient połączony IP: {0}", obj.Socket.RemoteAddressIpAndPort);
-            UserChangeState(obj);
+            LogWrite(LogLevel.Info, "Klient połączony IP: {0}", user.Socket.RemoteAddressIpAndPort);
+            UserChangeState(user);
 
         }
 
-        private void User_OnStateChanged(User obj)
+        private void User_OnStateChanged(User user)
         {
-            LogWrite(LogLevel.Info, "Status użytkownika został zmianiony na: {1}, IP: {0}", obj.Socket.RemoteAddressIpAndPort, obj.State.GetLabel());
-            UserChangeState(obj);
+            LogWrite(LogLevel.Info, "Status użytkownika został zmianiony na: {1}, IP: {0}", user.Socket.RemoteAddressIpAndPort, user.State.GetLabel());
+            UserChangeState(user);
         }
 
-        private void SendConfiguration(User obj)
+        private void SendConfiguration(User user)
         {
-            obj.SendCommand(new UserCommand()
+            user.SendCommand(new UserCommand()
             {
                 Command = UserCommandType.Configuration,
                 AdditionalData = new ConfiguractionResult()
@@ -599,12 +599,12 @@ namespace Zenrilin.Library.Model
             });
         }
 
-        private void Cheat_GetMorseData(User obj, CheatCommandRequestData cheatData)
+        private void Cheat_GetMorseData(User user, CheatCommandRequestData cheatData)
         {
             try
             {
-                var data = MorseData[obj.CompetitionType][(cheatData.Speed - 20) / 10].Data;
-                obj.SendCommand(new UserCommand()
+                var data = MorseData[user.CompetitionType][(cheatData.Speed - 20) / 10].Data;
+                user.SendCommand(new UserCommand()
                  {
                      Command = UserCommandType.CheatGetMorseData,
                      AdditionalData = new CheatCommandResponseData() { Speed = cheatData.Speed, MorseData = string.Join(" ", data) }
@@ -698,10 +698,10 @@ namespace Zenrilin.Library.Model
             return text;
         }
 
-        private void UserChangeState(User obj)
+        private void UserChangeState(User user)
         {
             if (OnChangeUserState != null)
-                OnChangeUserState(obj);
+                OnChangeUserState(user);
         }
 
         private void LogWrite(LogLevel level, string format, params object[] args)
