@@ -15,7 +15,7 @@ namespace Zenrilin.Tests
         public void GeneratesOneMorseDataPerSpeedForEveryType()
         {
             // As Competition.GenerateMorseData calls it.
-            var data = Generator.GenerateMorseData(speed1Count: 20, delaySpeed1: 400, speed2Count: 20, delaySpeed2: 400, speed3Count: 20, delaySpeed3: 400);
+            var data = Generator.GenerateMorseData(lettersMinSpeed: 20, lettersMaxSpeed: 400, digitsMinSpeed: 20, digitsMaxSpeed: 400, mixedMinSpeed: 20, mixedMaxSpeed: 400);
             Assert.Equal(3, data.Count);
             foreach (var pair in data)
             {

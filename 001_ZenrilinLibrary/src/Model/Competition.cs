@@ -466,9 +466,9 @@ namespace Zenrilin.Library.Model
         private void GenerateMorseData()
         {
             morseData = Generator.GenerateMorseData(
-                speed1Count: 20, delaySpeed1: 400,
-                speed2Count: 20, delaySpeed2: 400,
-                speed3Count: 20, delaySpeed3: 400
+                lettersMinSpeed: 20, lettersMaxSpeed: 400,
+                digitsMinSpeed: 20, digitsMaxSpeed: 400,
+                mixedMinSpeed: 20, mixedMaxSpeed: 400
                 );
             LogWrite(LogLevel.Info, "Wygenerowano tablicę znaków morsa");
         }

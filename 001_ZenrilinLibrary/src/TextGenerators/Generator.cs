@@ -8,13 +8,13 @@ namespace Zenrilin.Library.TextGenerators
         /// <summary>
         /// One MorseData per speed from 20 to 400 in steps of 10, for Letters, Digits and Mixed.
         /// </summary>
-        public static Dictionary<CompetitionType, List<MorseData>> GenerateMorseData(int speed1Count, int delaySpeed1, int speed2Count, int delaySpeed2, int speed3Count, int delaySpeed3)
+        public static Dictionary<CompetitionType, List<MorseData>> GenerateMorseData(int lettersMinSpeed, int lettersMaxSpeed, int digitsMinSpeed, int digitsMaxSpeed, int mixedMinSpeed, int mixedMaxSpeed)
         {
             return new Dictionary<CompetitionType, List<MorseData>>
             {
-                { CompetitionType.Letters, Generate(CompetitionType.Letters, speed1Count, delaySpeed1) },
-                { CompetitionType.Digits, Generate(CompetitionType.Digits, speed2Count, delaySpeed2) },
-                { CompetitionType.Mixed, Generate(CompetitionType.Mixed, speed3Count, delaySpeed3) }
+                { CompetitionType.Letters, Generate(CompetitionType.Letters, lettersMinSpeed, lettersMaxSpeed) },
+                { CompetitionType.Digits, Generate(CompetitionType.Digits, digitsMinSpeed, digitsMaxSpeed) },
+                { CompetitionType.Mixed, Generate(CompetitionType.Mixed, mixedMinSpeed, mixedMaxSpeed) }
             };
         }
 
