@@ -466,9 +466,9 @@ namespace Zenrilin.Library.Model
         private void GenerateMorseData()
         {
             morseData = Generator.GenerateMorseData(
-                lettersMinSpeed: 20, lettersMaxSpeed: 400,
-                digitsMinSpeed: 20, digitsMaxSpeed: 400,
-                mixedMinSpeed: 20, mixedMaxSpeed: 400
+                lettersMinSpeed: (int)GeneratorSpeedLimits.Min, lettersMaxSpeed: (int)GeneratorSpeedLimits.Max,
+                digitsMinSpeed: (int)GeneratorSpeedLimits.Min, digitsMaxSpeed: (int)GeneratorSpeedLimits.Max,
+                mixedMinSpeed: (int)GeneratorSpeedLimits.Min, mixedMaxSpeed: (int)GeneratorSpeedLimits.Max
                 );
             LogWrite(LogLevel.Info, "Wygenerowano tablicę znaków morsa");
         }
