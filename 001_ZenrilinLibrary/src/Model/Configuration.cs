@@ -238,13 +238,13 @@ namespace Zenrilin.Library.Model
             // reports nothing.
             try
             {
-                XElement formsNode = null;
+                XElement clientProtectionNode = null;
 
                 // The element is written only when enabled, and Load reads a missing element as
                 // false.
                 if (ClientProtectionPasswordEnabled)
                 {
-                    formsNode = new XElement("ClientProtection", ClientProtectionPasswordEnabled);
+                    clientProtectionNode = new XElement("ClientProtection", ClientProtectionPasswordEnabled);
                 }
 
                 XElement passwordNode = null;
@@ -311,7 +311,7 @@ namespace Zenrilin.Library.Model
                 // file.
                 var documentNode = new XElement(
                     "Configuration", SetConfigByForm(formName), otherForms,
-                    formsNode, 
+                    clientProtectionNode, 
                     passwordNode, 
                     numberNode, 
                     portNode, 
