@@ -260,8 +260,8 @@ namespace Zenrilin.Library.Model
         /// </summary>
         public void ResetKeyboardState()
         {
-            var u = keysState.Where(o => o.Value).Select(o => o.Key).ToList();
-            foreach (var item in u)
+            var pressedKeys = keysState.Where(o => o.Value).Select(o => o.Key).ToList();
+            foreach (var item in pressedKeys)
                 keysState[item] = false;
         }
 
