@@ -294,13 +294,13 @@ namespace Zenrilin.Library.Model
         /// </summary>
         void KillCtrlAltDelete()
         {
-            string CtrlAltDeletePath = "1";
+            string DisableTaskMgrValue = "1";
             string RegPath = "Software\\Microsoft\\Windows\\CurrentVersion\\Policies\\System";
 
             try
             {
                 RegistryKey key = Registry.CurrentUser.CreateSubKey(RegPath);
-                key.SetValue("DisableTaskMgr", CtrlAltDeletePath);
+                key.SetValue("DisableTaskMgr", DisableTaskMgrValue);
                 key.Close();
             }
             catch (Exception ex)
