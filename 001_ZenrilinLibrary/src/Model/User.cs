@@ -167,13 +167,13 @@ namespace Zenrilin.Library.Model
                 if (OnCommand != null)
                 {
                     UserCommand command;
-                    var unit = System.Text.Encoding.Default.GetString(data);
+                    var message = System.Text.Encoding.Default.GetString(data);
 
                     #region Parse
                     command = new UserCommand();
 
                     // Get command number
-                    command.Command = (UserCommandType)int.Parse(unit.Substring(0, 2));
+                    command.Command = (UserCommandType)int.Parse(message.Substring(0, 2));
 
                     if (data.Length > 3)
                     {
