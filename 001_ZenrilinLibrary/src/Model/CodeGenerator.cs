@@ -125,8 +125,7 @@ namespace Zenrilin.Library.Model
 
             foreach (var item in _chars)
             {
-                var units2 = StringExtensions.Alphabet[item];
-                _randEntities.Add(new RandEntity(item, units2.Item2, minCount));
+                _randEntities.Add(new RandEntity(item, StringExtensions.Alphabet[item].Item2, minCount));
             }
 
             for (int i = 0; i < speed / 5; i++)
