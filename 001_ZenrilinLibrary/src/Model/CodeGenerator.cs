@@ -194,12 +194,10 @@ namespace Zenrilin.Library.Model
             get
             {
                 // Per-character counts over all groups, spaces removed, ordered by character.
-                var t = Text.Replace(" ", "")
+                return Text.Replace(" ", "")
                     .GroupBy(o => o, (o, p) => new { Key = o, Count = p.Count() })
                     .OrderBy(o => o.Key)
                     .ToDictionary(o => o.Key, o => o.Count);
-
-                return t;
             }
         }
     }
