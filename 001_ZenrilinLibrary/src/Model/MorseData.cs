@@ -20,13 +20,13 @@ namespace Zenrilin.Library.Model
 
             var cpm = string.Join(" ", data).CalculateUnitCount();
             var prefix = competitionType.GetPrefixMorseData(speed);
-            var secondsPerMinute = prefix.CalculateUnitCount() / (cpm / 60.0);
+            var prefixSeconds = prefix.CalculateUnitCount() / (cpm / 60.0);
 
-            if (secondsPerMinute == 0)
-                secondsPerMinute = 0.01;
+            if (prefixSeconds == 0)
+                prefixSeconds = 0.01;
 
             Tempo = cpm;
-            PrefixMilliseconds = secondsPerMinute * 1000;
+            PrefixMilliseconds = prefixSeconds * 1000;
             PrefixData = prefix;
             CompetitionType = competitionType;
         }
