@@ -16,16 +16,16 @@ namespace Zenrilin.Library.Model
                     e.DrawBackground();
                     e.DrawFocusRectangle();
 
-                    CountryDropDownItem hItem = (CountryDropDownItem)Items[e.Index];
+                    CountryDropDownItem item = (CountryDropDownItem)Items[e.Index];
 
                     bool flagShow = false;
                     Image flag = null;
 
                     try
                     {
-                        if(!hItem.RegionId.IsNullOrEmpty())
+                        if(!item.RegionId.IsNullOrEmpty())
                         {
-                            flag = ImageResources.Flags[hItem.RegionId, 22];
+                            flag = ImageResources.Flags[item.RegionId, 22];
 
                             // aby wapiszczyc flagę na środek 
                             var height = e.Bounds.Top + ((e.Bounds.Height - flag.Height) / 2);
@@ -41,10 +41,10 @@ namespace Zenrilin.Library.Model
                     using (var brush = new SolidBrush(e.ForeColor))
                     {
                         if(flagShow)
-                        e.Graphics.DrawString(hItem.Title, e.Font, brush, e.Bounds.Left + flag.Width + 10,
+                        e.Graphics.DrawString(item.Title, e.Font, brush, e.Bounds.Left + flag.Width + 10,
                                   e.Bounds.Top + 2);
                         else
-                            e.Graphics.DrawString(hItem.Title, e.Font, brush, e.Bounds.Left + 34,
+                            e.Graphics.DrawString(item.Title, e.Font, brush, e.Bounds.Left + 34,
                                   e.Bounds.Top + 2);
                     }
 
