@@ -32,8 +32,8 @@ namespace Zenrilin.Library.Model
         public override bool Equals(object obj)
         {
             if (obj == null) return false;
-            SelectListItem person = obj as SelectListItem;
-            return person != null && this.Value.Equals(person.Value);
+            SelectListItem other = obj as SelectListItem;
+            return other != null && this.Value.Equals(other.Value);
         }
     }
 }
