@@ -33,7 +33,7 @@ namespace Zenrilin.Library.Model
             // Do nothing...
         }
 
-        internal CompetitionReportItem(CompetitionType competitionType, MorseData receivedData, MorseData responseData, Int32 ItemId)
+        internal CompetitionReportItem(CompetitionType competitionType, MorseData receivedData, MorseData responseData, Int32 itemId)
         {
             this.CompetitionType = competitionType;
             // Speed comes from the sent data; the answer was matched to it by equal speed.
@@ -41,7 +41,7 @@ namespace Zenrilin.Library.Model
             this.ReceivedData = receivedData;
             this.ResponseData = responseData;
             this.Blocks = new List<CompetitionReportBlockItem>();
-            this.Id = ItemId;
+            this.Id = itemId;
         }
 
         /// <summary>
