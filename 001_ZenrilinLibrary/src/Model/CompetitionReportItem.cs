@@ -87,8 +87,8 @@ namespace Zenrilin.Library.Model
 
             // Page count assumes Speed / 5 blocks, rounded up; e.g. speed 100 gives 20 blocks, 14
             // + 6, so 2 pages.
-            int divided = (int)(this.Speed / 5) / divider;
-            if (((int)(this.Speed / 5) % divider) > 0)
+            int divided = (this.Speed / 5) / divider;
+            if (((this.Speed / 5) % divider) > 0)
             {
                 divided = divided + 1;
             }
