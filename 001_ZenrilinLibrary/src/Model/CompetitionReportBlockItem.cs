@@ -39,8 +39,7 @@ namespace Zenrilin.Library.Model
             Comparator.Result[] reportResults;
             string errorMapDifference = string.Empty;
 
-            Int32 errorCount = Comparator.Compare(this.ResponseData, this.ReceivedData, out reportResults, out errorMapDifference);
-            this.ErrorCount = errorCount;
+            this.ErrorCount = Comparator.Compare(this.ResponseData, this.ReceivedData, out reportResults, out errorMapDifference);
 
             this.MapDifferences = errorMapDifference;
         }
