@@ -28,8 +28,7 @@ namespace Zenrilin.Library.Model
             get
             {
                 if (key == null) return null;
-                var o = (Bitmap)new ResourceManager(typeof(Properties.Icons)).GetObject(key);
-                return o;
+                return (Bitmap)new ResourceManager(typeof(Properties.Icons)).GetObject(key);
             }
         }
     }
