@@ -40,7 +40,7 @@ namespace Zenrilin.Library.Model
                             flagImage = ImageResources.Flags[item.LanguageId, 22];
                             // This centres the flag vertically. For example, a 30-pixel row and a
                             // 22-pixel image give an offset of Top + 4.
-                            int top = e.Bounds.Top + (int)((e.Bounds.Height - flagImage.Height) / new decimal(2.0));
+                            int top = e.Bounds.Top + (e.Bounds.Height - flagImage.Height) / 2;
 
                             e.Graphics.DrawImage(flagImage, e.Bounds.Left + 5, top);
 
