@@ -518,8 +518,7 @@ namespace Zenrilin.Library.Network
             byte[] prefix = Encoding.Default.GetBytes(data + "|");
             byte[] suffix = Encoding.Default.GetBytes("<EOF>");
 
-            byte[] data1 = ObjectExtensions.Combine(prefix, dataBytes, suffix);
-            SendData(data1);
+            SendData(ObjectExtensions.Combine(prefix, dataBytes, suffix));
         }
 
         public void SendData(byte[] dataBytes)
