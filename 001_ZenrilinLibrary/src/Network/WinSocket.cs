@@ -1,11 +1,6 @@
 #region Using Directives
 
 using Zenrilin.Library.Extensions;
-
-#endregion
-
-#region Using Directives
-
 using System;
 using System.Net;
 using System.Net.NetworkInformation;
