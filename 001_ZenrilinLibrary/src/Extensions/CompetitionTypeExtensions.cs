@@ -8,11 +8,11 @@ namespace Zenrilin.Library.Extensions
         {
             if (competitionType == CompetitionType.Letters)
             {
-                return string.Format("OOOOO {0} VVV = ", speed);
+                return string.Format(MorseTextTemplates.PrefixLetters, speed);
             }
             else
             {
-                return string.Format("00000 {0} VVV = ", speed);
+                return string.Format(MorseTextTemplates.PrefixDigitsAndMixed, speed);
             }
         }
     }

@@ -59,7 +59,7 @@ namespace Zenrilin.Library.Model
         /// <summary>
         /// Gets " +"
         /// </summary>
-        public string SufixData { get{  return " +"; } }
+        public string SufixData { get{  return MorseTextTemplates.Sufix; } }
 
         /// <summary>
         /// Gets the prefix phrase played before the data
