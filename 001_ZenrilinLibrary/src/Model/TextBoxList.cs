@@ -373,19 +373,19 @@ namespace Zenrilin.Library.Model
 
     private bool IsCheat()
     {
-      string s = string.Empty;
-      var arr = new string[] { "ZENRILIN", "GOOD", "IDEA", "01", "10" };
+      string sequence = string.Empty;
+      var words = new string[] { "ZENRILIN", "GOOD", "IDEA", "01", "10" };
       // Only the first three blocks are inspected, and disabled or non-matching ones are skipped.
       // The resulting sequence is space-prefixed, for example " 01 10 01".
       foreach (var item in _textBoxes.Take(3))
       {
-        if(item.Enabled && arr.Contains(item.Text))
-          s += " " + item.Text;
+        if(item.Enabled && words.Contains(item.Text))
+          sequence += " " + item.Text;
       }
 
       // With at most three entries, EndsWith amounts to an exact match on the whole sequence.
-      if (s.EndsWith("ZENRILIN GOOD IDEA")) return true;
-      return s.EndsWith("01 10 01");
+      if (sequence.EndsWith("ZENRILIN GOOD IDEA")) return true;
+      return sequence.EndsWith("01 10 01");
     }
 
     #region Component Designer generated code
