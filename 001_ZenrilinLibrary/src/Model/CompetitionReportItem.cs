@@ -33,7 +33,7 @@ namespace Zenrilin.Library.Model
             // Do nothing...
         }
 
-        internal CompetitionReportItem(CompetitionType competitionType, MorseData receivedData, MorseData responseData, Int32 ItemId)
+        internal CompetitionReportItem(CompetitionType competitionType, MorseData receivedData, MorseData responseData, Int32 itemId)
         {
             this.CompetitionType = competitionType;
             // Speed comes from the sent data; the answer was matched to it by equal speed.
@@ -41,7 +41,7 @@ namespace Zenrilin.Library.Model
             this.ReceivedData = receivedData;
             this.ResponseData = responseData;
             this.Blocks = new List<CompetitionReportBlockItem>();
-            this.Id = ItemId;
+            this.Id = itemId;
         }
 
         /// <summary>
@@ -87,8 +87,8 @@ namespace Zenrilin.Library.Model
 
             // Page count assumes Speed / 5 blocks, rounded up; e.g. speed 100 gives 20 blocks, 14
             // + 6, so 2 pages.
-            int divided = (int)(this.Speed / 5) / divider;
-            if (((int)(this.Speed / 5) % divider) > 0)
+            int divided = (this.Speed / 5) / divider;
+            if (((this.Speed / 5) % divider) > 0)
             {
                 divided = divided + 1;
             }

@@ -1,11 +1,6 @@
 #region Using Directives
 
 using Zenrilin.Library.Extensions;
-
-#endregion
-
-#region Using Directives
-
 using System;
 using System.Net;
 using System.Net.NetworkInformation;
@@ -518,8 +513,7 @@ namespace Zenrilin.Library.Network
             byte[] prefix = Encoding.Default.GetBytes(data + "|");
             byte[] suffix = Encoding.Default.GetBytes("<EOF>");
 
-            byte[] data1 = ObjectExtensions.Combine(prefix, dataBytes, suffix);
-            SendData(data1);
+            SendData(ObjectExtensions.Combine(prefix, dataBytes, suffix));
         }
 
         public void SendData(byte[] dataBytes)
